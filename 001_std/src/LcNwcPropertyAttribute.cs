@@ -1,0 +1,18 @@
+[global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Sequential, Size = 4)]
+[global::Microsoft.VisualC.DebugInfoInPDB]
+[global::Microsoft.VisualC.MiscellaneousBits(64)]
+[global::System.Runtime.CompilerServices.NativeCppClass]
+internal struct LcNwcPropertyAttribute {
+  /// <summary>
+  /// Each copy gets its own reference, so destroying one copy leaves the other valid.
+  /// </summary>
+  [global::System.Runtime.CompilerServices.SpecialName]
+  public static unsafe void CopyConstruct(global::LcNwcPropertyAttribute* destination, global::LcNwcPropertyAttribute* source) {
+    global::LcNwcAttribute__Handle* _Handle = *(global::LcNwcAttribute__Handle**)source;
+    *(global::LcNwcAttribute__Handle**)destination = global::NativeMethods.LiNwcAttributeCreateRef(_Handle);
+  }
+  [global::System.Runtime.CompilerServices.SpecialName]
+  public static unsafe void Destroy(global::LcNwcPropertyAttribute* attribute) {
+    global::NativeMethods.LiNwcAttributeDestroy(*(global::LcNwcAttribute__Handle**)attribute);
+  }
+}

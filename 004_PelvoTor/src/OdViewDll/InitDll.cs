@@ -1,0 +1,46 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+using PelvoTor.clr;
+
+namespace PelvoTor.OdViewDll
+{
+    public class InitDll
+    {
+        private unsafe static CWnd* s_top_frame = null;
+        private static bool s_init = false;
+
+        // dummy function to make dll loadable
+        public static void DummyInit()
+        {
+            
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe static bool PostCreateMainWindow(IntPtr topHandle)
+        {
+            NWInterop.ym((HWND__*)topHandle.ToPointer());
+
+            NWInterop.yn(NWInterop.hn);
+            LcOmFrame* lcOwFrame = NWInterop.xk();
+            // Returns false on failure, so MainForm stays unset and IsInit stays false.
+            if (NWInterop.xu(lcOwFrame) == false)
+                return false;
+
+            // Throws if the handle does not belong to a managed Form.
+            OdViewFrame.MainForm = (Form)Control.FromHandle(topHandle);
+
+            LcOwApp.InitApp();
+
+            s_init = true;
+
+            return true;
+        }
+
+        [return:MarshalAs(UnmanagedType.U1)]
+        public static bool IsInit()
+        {
+            return s_init;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System.Windows.Forms;
+using PelvoTor.Gui.ToolkitWrappers;
+
+namespace PelvoTor.OdViewDll
+{
+    /// <summary>
+    /// Holds the main form once PostCreateMainWindow has succeeded; null before that.
+    /// </summary>
+    internal class OdViewFrame
+    {
+        private static Form mainForm;
+
+        public static Form MainForm
+        {
+            get
+            {
+                return mainForm;
+            }
+            set
+            {
+                mainForm = value;
+            }
+        }
+    }
+}
