@@ -8,6 +8,6 @@
 internal struct LcLMatrix4f {
   [global::System.Runtime.CompilerServices.SpecialName]
   public static unsafe void Assign(global::LcLMatrix4f* destination, global::LcLMatrix4f* source) {
-    global::NativeMethods.CopyMatrix(destination, source);
+    global::Module1.CopyMatrix(destination, source);
   }
 }

@@ -10,10 +10,10 @@ internal struct LcNwcNode {
   [global::System.Runtime.CompilerServices.SpecialName]
   public static unsafe void CopyConstruct(global::LcNwcNode* destination, global::LcNwcNode* source) {
     global::LcNwcNode__Handle* _Handle = *(global::LcNwcNode__Handle**)source;
-    *(global::LcNwcNode__Handle**)destination = global::NativeMethods.LiNwcNodeCreateRef(_Handle);
+    *(global::LcNwcNode__Handle**)destination = global::Module1.LiNwcNodeCreateRef(_Handle);
   }
   [global::System.Runtime.CompilerServices.SpecialName]
   public static unsafe void Destroy(global::LcNwcNode* node) {
-    global::NativeMethods.LiNwcNodeDestroy(*(global::LcNwcNode__Handle**)node);
+    global::Module1.LiNwcNodeDestroy(*(global::LcNwcNode__Handle**)node);
   }
 }

@@ -1,4 +1,4 @@
-[global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Sequential, Size = 4)]
+[global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Sequential, Size = 8)]
 [global::Microsoft.VisualC.DebugInfoInPDB]
 [global::Microsoft.VisualC.MiscellaneousBits(64)]
 [global::System.Runtime.CompilerServices.NativeCppClass]
@@ -9,10 +9,10 @@ internal struct LcNwcPropertyAttribute {
   [global::System.Runtime.CompilerServices.SpecialName]
   public static unsafe void CopyConstruct(global::LcNwcPropertyAttribute* destination, global::LcNwcPropertyAttribute* source) {
     global::LcNwcAttribute__Handle* _Handle = *(global::LcNwcAttribute__Handle**)source;
-    *(global::LcNwcAttribute__Handle**)destination = global::NativeMethods.LiNwcAttributeCreateRef(_Handle);
+    *(global::LcNwcAttribute__Handle**)destination = global::Module1.LiNwcAttributeCreateRef(_Handle);
   }
   [global::System.Runtime.CompilerServices.SpecialName]
   public static unsafe void Destroy(global::LcNwcPropertyAttribute* attribute) {
-    global::NativeMethods.LiNwcAttributeDestroy(*(global::LcNwcAttribute__Handle**)attribute);
+    global::Module1.LiNwcAttributeDestroy(*(global::LcNwcAttribute__Handle**)attribute);
   }
 }

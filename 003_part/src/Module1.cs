@@ -84,7 +84,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyString(std.ah* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("mscoree.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.ah* ConstructString(std.ah* p0, std.ah* p1);
@@ -129,12 +129,12 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void ReleaseObject(void* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("libc", EntryPoint = "free", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void delete(void* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("mscoree.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.ag* CreateRef(std.ag* p0, sbyte* p1);
@@ -153,10 +153,12 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe LcNwcAttribute__Handle* LiNwcAttributeCreateRef(LcNwcAttribute__Handle* p0);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcAttributeDestroy(LcNwcAttribute__Handle* p0);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe LcNwcPropertyAttribute__Handle* LiNwcPropertyAttributeCreate();
@@ -202,7 +204,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
-    [DllImport("mscoree.dll", EntryPoint = "??2@YAPEAX_K@Z", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("libc", EntryPoint = "malloc", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* @new(ulong p0);
@@ -228,6 +230,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool IsEmpty(std.ah* p0);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcNodeSetClassName(LcNwcNode__Handle* p0, char* p1, sbyte* p2);
@@ -236,18 +239,22 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcNat64AttributeSetStableId(LcNwcNat64Attribute__Handle* p0, int p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcNat64AttributeSetValue(LcNwcNat64Attribute__Handle* p0, ulong p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe LcNwcNat64Attribute__Handle* LiNwcNat64AttributeCreate();
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcGroupAddNode(LcNwcGroup__Handle* p0, LcNwcNode__Handle* p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcNodeSetName(LcNwcNode__Handle* p0, char* p1);
@@ -256,22 +263,27 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe LcNwcNode__Handle* LiNwcNodeCreateRef(LcNwcNode__Handle* p0);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcNodeDestroy(LcNwcNode__Handle* p0);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcGeometryStreamLineVertex(LcNwcGeomStream__Handle* p0, double p1, double p2, double p3);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcGeometryStreamEnd(LcNwcGeomStream__Handle* p0);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcGeometryStreamTriangleVertex(LcNwcGeomStream__Handle* p0, double p1, double p2, double p3);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcGeometryStreamBegin(LcNwcGeomStream__Handle* p0, uint p1);
@@ -284,6 +296,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void AssignBuffer(LcUWideStringBuffer* p0, char* p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcDataSetNameEnum(LcNwcData__Handle* p0, char* p1, sbyte* p2, int p3);
@@ -310,6 +323,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.ah* Concat(std.ah* p0, std.ah* p1, [MarshalAs(UnmanagedType.U2)] char p2);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcPropertyAttributeAddProperty(LcNwcPropertyAttribute__Handle* p0, char* p1, sbyte* p2, LcNwcData__Handle* p3);
@@ -318,26 +332,32 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe LtNwcDataType__tag LiNwcDataGetType(LcNwcData__Handle* p0);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcDataSetWideString(LcNwcData__Handle* p0, char* p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcDataSetBoolean(LcNwcData__Handle* p0, int p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcDataSetInt32(LcNwcData__Handle* p0, int p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcDataSetFloat(LcNwcData__Handle* p0, double p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcDataDestroy(LcNwcData__Handle* p0);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe LcNwcData__Handle* LiNwcDataCreate();
@@ -366,6 +386,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe char* LiNwcApiFindName(sbyte* p0);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe LcNwcGroup__Handle* LiNwcGroupCreate();
@@ -379,14 +400,17 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcGroupSetComposite(LcNwcGroup__Handle* p0, int p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcGroupSetInsert(LcNwcGroup__Handle* p0, int p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcGroupSetLayer(LcNwcGroup__Handle* p0, int p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcNodeAddAttribute(LcNwcNode__Handle* p0, LcNwcAttribute__Handle* p1);
@@ -395,6 +419,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int LiNwcPropertyAttributeSize(LcNwcPropertyAttribute__Handle* p0);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe LcNwcTransform__Handle* LiNwcTransformCreateAffine(double* p0, int p1);
@@ -426,7 +451,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int StreamCount(std.ios_base* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("mscoree.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe long StreamPosition(std.ios_base* p0);
@@ -541,7 +566,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Tidy(std.ai* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("mscoree.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U2)]
@@ -557,7 +582,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.ak* GetPointer(std.aj* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("mscoree.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void ReleasePosition(std.ak* p0);
@@ -573,6 +598,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool IsGetPersistenceCachingSet();
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcSceneDestroy(LcNwcScene__Handle* p0);
@@ -631,26 +657,36 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe _iobuf* fopen(sbyte* p0, sbyte* p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void LiNwcApiTerminate();
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe char* LiNwcSceneGetWriteStatusErrorMessage(LtNwcWriteStatus__tag p0, char* p1);
+
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe LtNwcWriteStatus__tag LiNwcSceneWrite(LcNwcScene__Handle* p0, char* p1);
 
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int LiNwcSceneGetNumChildren(LcNwcScene__Handle* p0);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcSceneSetLinearUnits(LcNwcScene__Handle* p0, LtNwcLinearUnits__tag p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcSceneSetWorldUpVector(LcNwcScene__Handle* p0, double p1, double p2, double p3);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe LcNwcScene__Handle* LiNwcSceneCreate();
@@ -659,10 +695,12 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Attach(LcUWideString* p0, char* p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern LtNwcApiStatus__tag LiNwcApiInitialise();
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcApiSetExporterName(sbyte* p0);
@@ -671,11 +709,12 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcApiSetLicenseData(byte* p0, int p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void LiNwcApiErrorInitialiseEx(int p0);
 
-    [DllImport("comdlg32.dll", EntryPoint = "GetSaveFileNameW", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("win32stub", EntryPoint = "GetSaveFileNameW", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GetSaveFileNameW(tagOFNW* p0);
@@ -698,7 +737,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern void LiNwcViewAlignUpDefault();
 
-    [DllImport("user32.dll", EntryPoint = "MessageBoxW", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("win32stub", EntryPoint = "MessageBoxW", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int MessageBoxW(HWND__* p0, char* p1, char* p2, uint p3);
@@ -722,6 +761,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe HICON__* LoadIconW(HINSTANCE__* p0, char* p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcSceneAddNode(LcNwcScene__Handle* p0, LcNwcNode__Handle* p1);
@@ -744,6 +784,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcSceneAddAttribute(LcNwcScene__Handle* p0, LcNwcAttribute__Handle* p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcAttributeSetName(LcNwcAttribute__Handle* p0, char* p1);
@@ -761,14 +802,17 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* NativeAlloc(ulong p0);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcGeometryCloseStream(LcNwcGeometry__Handle* p0, LcNwcGeomStream__Handle* p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe LcNwcGeomStream__Handle* LiNwcGeometryOpenStream(LcNwcGeometry__Handle* p0);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe LcNwcGeometry__Handle* LiNwcGeometryCreate();
@@ -846,6 +890,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool StringEquals(std.ah* p0, std.ah* p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe LcNwcMaterial__Handle* LiNwcMaterialCreate();
@@ -890,6 +935,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe char* LiNwcSceneGetLinearUnitAbbreviation(LtNwcLinearUnits__tag p0);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern double LiNwcSceneConvertLinearUnit(double p0, LtNwcLinearUnits__tag p1, LtNwcLinearUnits__tag p2);
@@ -910,26 +956,32 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void MatrixReset(LcLMatrix4f* p0);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int LiNwcDataGetNameEnum(LcNwcData__Handle* p0, sbyte* p1, char** p2, int* p3);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int LiNwcDataGetBoolean(LcNwcData__Handle* p0);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int LiNwcApiGetParameter(int p0, LcNwcData__Handle* p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcMaterialSetTransparency(LcNwcMaterial__Handle* p0, double p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcMaterialSetShininess(LcNwcMaterial__Handle* p0, double p1);
 
+    [DllImport("sceneapi", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void LiNwcMaterialSetDiffuseColor(LcNwcMaterial__Handle* p0, double p1, double p2, double p3);

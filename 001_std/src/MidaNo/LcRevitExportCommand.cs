@@ -21,7 +21,7 @@ namespace MidaNo {
     /// Maps each level to its group in the scene. Elements without a level go under m_no_layer.
     /// </summary>
     private unsafe global::std.LevelGroupMap* m_level_to_group;
-    private unsafe global::GroupTree* m_no_layer;
+    private unsafe global::MidaNo.GroupTree* m_no_layer;
     /// <summary>
     /// Resources are released only on explicit disposal; a false argument does nothing here.
     /// </summary>

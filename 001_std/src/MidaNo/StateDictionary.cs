@@ -10,7 +10,7 @@ namespace MidaNo {
     /// </summary>
     private unsafe global::std.MaterialIdMap* m_materials_by_id;
     private unsafe global::std.MaterialHandle* m_blank_material;
-    private unsafe global::RevitWarnings* m_warnings;
+    private unsafe global::MidaNo.RevitWarnings* m_warnings;
     private unsafe global::std.InstanceIdMap* m_instances_by_id;
     private unsafe global::std.DataIdMap* m_data_by_id;
     private unsafe global::std.NamedDataIdMap* m_named_data_by_id;
@@ -110,7 +110,7 @@ namespace MidaNo {
     /// </summary>
     public unsafe global::LcLMatrix4f* SharedCoordinateTransform {
       set {
-        global::NativeMethods.AssignMatrix(this.m_shared_coordinate_transform, value);
+        global::Module1.CopyMatrix(this.m_shared_coordinate_transform, value);
       }
     }
     public global::eExtractSection ExtractSection {
@@ -132,14 +132,14 @@ namespace MidaNo {
     /// Returns the owned native list. Callers must not free it or keep it past this object's
     /// disposal.
     /// </summary>
-    public unsafe global::RevitWarnings* Warnings() {
+    public unsafe global::MidaNo.RevitWarnings* Warnings() {
       return this.m_warnings;
     }
     /// <summary>
     /// The element id is stored with the warning so each warning can be traced back to its element.
     /// </summary>
     public unsafe void AddWarning(global::std.WarningRecord* warning, int elem_id) {
-      global::NativeMethods.RevitWarningsAdd(this.m_warnings, warning, elem_id);
+      global::Module1.RevitWarningsAdd(this.m_warnings, warning, elem_id);
     }
     /// <summary>
     /// Revit lengths are in feet, so this converts one foot into the file's unit. With metre file
@@ -147,14 +147,14 @@ namespace MidaNo {
     /// </summary>
     public static double ScaleForFileUnits() {
       global::LtNwcLinearUnits__tag file_units = global::MidaNo.StateDictionary.FileUnits();
-      return global::NativeMethods.LiNwcSceneConvertLinearUnit(1, global::LtNwcLinearUnits__tag.LI_NWC_LINEAR_UNITS_FEET, file_units);
+      return global::Module1.LiNwcSceneConvertLinearUnit(1, global::LtNwcLinearUnits__tag.LI_NWC_LINEAR_UNITS_FEET, file_units);
     }
     /// <summary>
     /// The returned string belongs to the native library and must not be freed by the caller.
     /// </summary>
     public static unsafe char* FileUnitsAbbreviation() {
       global::LtNwcLinearUnits__tag file_units = global::MidaNo.StateDictionary.FileUnits();
-      return global::NativeMethods.LiNwcSceneGetLinearUnitAbbreviation(file_units);
+      return global::Module1.LiNwcSceneGetLinearUnitAbbreviation(file_units);
     }
     /// <summary>
     /// True means an explicit Dispose call; false means the finalizer is running.
@@ -179,15 +179,15 @@ namespace MidaNo {
   internal class PropertyAttribute : global::System.IDisposable {
     private unsafe global::LcNwcPropertyAttribute* data;
     public unsafe PropertyAttribute() {
-      // Four bytes is the size of the holder struct, which holds only the handle pointer.
-      global::LcNwcPropertyAttribute* native = (global::LcNwcPropertyAttribute*)global::NativeMethods.@new(4u);
+      // Eight bytes is the size of the holder struct, which holds only the handle pointer.
+      global::LcNwcPropertyAttribute* native = (global::LcNwcPropertyAttribute*)global::Module1.@new(8u);
       // Stays true until creation succeeds, so the finally block frees the holder if
       // LiNwcPropertyAttributeCreate throws.
       bool release = true;
       global::LcNwcPropertyAttribute* obj;
       try {
         if (native != null) {
-          *(global::LcNwcAttribute__Handle**)native = global::NativeMethods.LiNwcPropertyAttributeCreate();
+          *(global::LcNwcAttribute__Handle**)native = (global::LcNwcAttribute__Handle*)global::Module1.LiNwcPropertyAttributeCreate();
           obj = native;
         } else {
           obj = null;
@@ -196,7 +196,7 @@ namespace MidaNo {
       }
       finally {
         if (release) {
-          global::NativeMethods.delete((void*)native);
+          global::Module1.delete((void*)native);
         }
       }
       this.data = obj;
@@ -213,8 +213,8 @@ namespace MidaNo {
       global::LcNwcPropertyAttribute* native = this.data;
       if (native != null) {
         obj = native;
-        global::NativeMethods.LiNwcAttributeDestroy(*(global::LcNwcAttribute__Handle**)obj);
-        global::NativeMethods.delete((void*)obj);
+        global::Module1.LiNwcAttributeDestroy(*(global::LcNwcAttribute__Handle**)obj);
+        global::Module1.delete((void*)obj);
       }
     }
     public unsafe global::LcNwcPropertyAttribute* Attribute {
@@ -228,8 +228,8 @@ namespace MidaNo {
         global::LcNwcPropertyAttribute* native = this.data;
         if (native != null) {
           obj = native;
-          global::NativeMethods.DestroyPropertyAttribute(obj);
-          global::NativeMethods.delete((void*)obj);
+          global::Module1.Destruct(obj);
+          global::Module1.delete((void*)obj);
         }
       }
       else {
