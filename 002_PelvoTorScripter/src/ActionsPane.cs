@@ -2,32 +2,14 @@ using System;
 using System.Drawing;
 
 
-using PelvoTor.Gui;
 using PelvoTor.Gui.Logic;
-using PelvoTor.Gui.Addins;
 using PelvoTor.Gui.Events;
-using PelvoTor.Gui.Events.Shortcuts;
 using PelvoTor.Gui.Interface;
 using PelvoTor.Gui.ToolkitWrappers;
-using PelvoTor.Gui.Dock;
-using PelvoTor.Gui.Roamer;
 
-using PelvoTor.Gui.Animator.Clr;
 
-using PelvoTor.CommonGUI.Roamer;
-using PelvoTor.CommonGUI.Sheet;
-using PelvoTor.CommonGUI.Sheet.Api;
-using PelvoTor.CommonGUI.Roamer.Clr;
-using PelvoTor.CommonGUI.Animator.Icons;
 using System.Windows.Forms;
-using PelvoTor.Gui.Animator.Logic;
-using PelvoTor.Gui.Addin;
-using PelvoTor.Gui.Logic.IDE;
-using PelvoTor.CommonGUI.Animator.Api;
-using PelvoTor.CommonGUI.Animator.Clr;
-using Point=System.Drawing.Point;
 
-using PelvoTor;
 using PelvoTor.clr;
 
 

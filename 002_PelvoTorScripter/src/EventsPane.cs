@@ -1,17 +1,12 @@
 using System;
 using System.Drawing;
 
-using PelvoTor.Gui;
 using PelvoTor.Gui.Logic;
 using PelvoTor.Gui.Interface;
 using PelvoTor.Gui.Events;
-using PelvoTor.Gui.Color;
-using PelvoTor.Gui.Dialog;
 
 using PelvoTor.clr;
-using PelvoTor.OdViewDll;
 
-using GuiInterface;
 using PelvoTor.CommonGUI.LogicGrid;
 
 namespace PelvoTor.Scripter

@@ -1,16 +1,6 @@
 using System;
-using System.Drawing;
-using PelvoTor.api;
-using PelvoTor.api.System;
-using PelvoTor.api.v0501;
-using Api_v0600 = PelvoTor.api.v0600;
-using PelvoTor.clr;
-using PelvoTor.Gui;
 using PelvoTor.Gui.Logic;
 using PelvoTor.Gui.Interface;
-using PelvoTor.Gui.ToolkitWrappers;
-using PelvoTor.Gui.Events;
-using PelvoTor.Gui.Utilities;
 using PelvoTor.CommonGUI.OptionsEditor;
 using PelvoTor.RoamerGUI;
 

@@ -2,20 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using PelvoTor.api;
-using PelvoTor.api.System;
-using PelvoTor.api.v0600;
 using Api_v0600 = PelvoTor.api.v0600;
 using PelvoTor.clr;
 using PelvoTor.Gui;
-using PelvoTor.Gui.Logic;
-using PelvoTor.Gui.Interface;
-using PelvoTor.Gui.Utilities;
-using PelvoTor.Gui.ToolkitWrappers;
 using PelvoTor.OdViewDll;
-using PelvoTor.RoamerGUI;
-using PelvoTor.CommonGUI;
-using PelvoTor.CommonGUI.RoamerOptions;
-using PelvoTor.CommonGUI.OptionsEditor;
 
 namespace PelvoTor.Scripter
 {

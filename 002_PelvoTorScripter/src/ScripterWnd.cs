@@ -1,7 +1,5 @@
 using System;
 
-using System.Windows.Forms;
-using PelvoTor.Gui;
 using PelvoTor.Gui.Logic;
 using PelvoTor.Gui.Interface;
 using PelvoTor.CommonGUI.OptionsEditor;

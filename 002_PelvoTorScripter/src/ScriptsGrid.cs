@@ -1,20 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Design;
 
-using PelvoTor.Gui.Interface;
-using PelvoTor.Gui.Logic;
 using PelvoTor.Gui;
-using PelvoTor.Gui.Events;
-using PelvoTor.Gui.Color;
 using PelvoTor.Gui.Utilities;
-using PelvoTor.Gui.Shortcuts;
 
 using PelvoTor.clr;
 using PelvoTor.OdViewDll;
 using PelvoTor.CommonGUI.SavedItemsGrid;
-using PelvoTor.CommonGUI.Operations;
 
 using GuiInterface;
 

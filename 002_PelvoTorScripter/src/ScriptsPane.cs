@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Collections;
 using System.Drawing;
-using PelvoTor.api;
-using PelvoTor.api.System;
-using PelvoTor.api.v0501;
-using Api_v0600 = PelvoTor.api.v0600;
 using PelvoTor.clr;
 using PelvoTor.Gui;
 using PelvoTor.Gui.Logic;

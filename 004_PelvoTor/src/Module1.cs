@@ -1,72 +1,28 @@
 using PelvoTor.Gui;
-using PelvoTor.Gui.Command;
 using PelvoTor.Gui.Interface;
 using PelvoTor.Gui.Logic;
 using PelvoTor.Gui.ToolkitWrappers;
+using PelvoTor.Core;
 using PelvoTor.OdViewDll;
 using System;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using System.Security;
-using System.Windows.Forms;
 
 internal partial class Module1
 {
-    [DllImport(@"", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe static extern LcOpGizmoTool* GetGizmoTool(LcOpKernelEx* p0);
-    [DllImport(@"", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe static extern LcOwDocumentPtrVec* GetDocuments(LcOwApplication* p0);
-    [DllImport(@"", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe static extern LcOwDocument* GetDocument(ResultRecord* p0, int p1);
-    [DllImport(@"", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe static extern LcOpGizmo* GetGizmo(LcOpGizmoTool* p0);
-    [DllImport(@"", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe static extern LcOwApplication* GetApplication();
-    [DllImport(@"", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe static extern void delete(void* p0);
-    [DllImport(@"", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe static extern LcLTransform3f* GetGizmoTransform(LcOpGizmo* p0);
-    [DllImport(@"", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe static extern int SetForegroundWindow(HWND__* p0);
-    [DllImport(@"", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe static extern int GetWindowLongW(HWND__* p0, int p1);
-    [DllImport(@"", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe static extern long SetWindowLongPtrW(HWND__* p0, int p1, long p2);
-    [DllImport(@"", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe static extern void DestroyPageOut(LcUPageOut* p0);
-    [DllImport(@"", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe static extern void DestroyPageOutObserver(LcUPageOutObserver* p0);
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public static extern void CompleteInitialise();
-    [DllImport(@"", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe static extern int InvalidateRect(HWND__* p0, tagRECT* p1, int p2);
+    public unsafe static LcOpGizmoTool* GetGizmoTool(LcOpKernelEx* p0) { return (LcOpGizmoTool*)NativeCore.GetGizmoTool(p0); }
+    public unsafe static LcOwDocumentPtrVec* GetDocuments(LcOwApplication* p0) { return (LcOwDocumentPtrVec*)NativeCore.GetDocuments(p0); }
+    public unsafe static LcOwDocument* GetDocument(ResultRecord* p0, int p1) { return (LcOwDocument*)NativeCore.GetDocument(p0, p1); }
+    public unsafe static LcOpGizmo* GetGizmo(LcOpGizmoTool* p0) { return (LcOpGizmo*)NativeCore.GetGizmo(p0); }
+    public unsafe static LcOwApplication* GetApplication() { return (LcOwApplication*)NativeCore.GetApplication(); }
+    public unsafe static void delete(void* p0) { NativeCore.Delete(p0); }
+    public unsafe static LcLTransform3f* GetGizmoTransform(LcOpGizmo* p0) { return (LcLTransform3f*)NativeCore.GetGizmoTransform(p0); }
+    public unsafe static int SetForegroundWindow(HWND__* p0) { return User32.SetForegroundWindow(p0); }
+    public unsafe static int GetWindowLongW(HWND__* p0, int p1) { return User32.GetWindowLongW(p0, p1); }
+    public unsafe static long SetWindowLongPtrW(HWND__* p0, int p1, long p2) { return User32.SetWindowLongPtrW(p0, p1, p2); }
+    public unsafe static void DestroyPageOut(LcUPageOut* p0) { NativeCore.DestroyPageOut(p0); }
+    public unsafe static void DestroyPageOutObserver(LcUPageOutObserver* p0) { NativeCore.DestroyPageOutObserver(p0); }
+    public static void CompleteInitialise() { NativeCore.CompleteInitialise(); }
+    public unsafe static int InvalidateRect(HWND__* p0, tagRECT* p1, int p2) { return User32.InvalidateRect(p0, p1, p2); }
 
     /// <summary>
     /// U1 marshals the bool as a single byte to match a native C++ bool rather than the 4-byte
@@ -462,6 +418,7 @@ internal partial class Module1
     
     internal static unsafe void CreateOptionalStatusBar(IFrameworkImpl* e, int pane) {
         PelvoTor.OdViewDll.StatusBar.CreateOptionalBar(pane);
+        PelvoTor.OdViewDll.StatusBar.RefreshActiveStatusBarControls();
     }
     
     internal static unsafe void SetProgress(IFrameworkImpl* e, int pane, double progress, int state_offset, int redraw_now) {

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using System.Runtime.CompilerServices;
-
-using PelvoTor.clr;
 
 namespace PelvoTor.OdViewDll
 {
@@ -21,7 +18,7 @@ namespace PelvoTor.OdViewDll
             // the same id hits the cache.
             if (!DialogHandlesById.TryGetValue((int)id, out handle))
             {
-                bar = NWInterop.wh((int)id);
+                bar = Module1.wh((int)id);
                 if (bar == null)
                 {
                     return null;
@@ -33,8 +30,8 @@ namespace PelvoTor.OdViewDll
 
         public unsafe void Destroy()
         {
-            NWInterop.we((CWnd*)m_bar);
-            NWInterop.wd((CWnd*)m_bar, m_old_hwnd);
+            Module1.we((CWnd*)m_bar);
+            Module1.wd((CWnd*)m_bar, m_old_hwnd);
         }
         unsafe private DialogHandle(LcOmResizableControlBar* bar)
         {
@@ -42,7 +39,7 @@ namespace PelvoTor.OdViewDll
             m_old_hwnd = null;
             // Keyed by the id read from the bar rather than the requested id; if the two differ,
             // the cache miss repeats and Add throws on a duplicate key.
-            DialogHandlesById.Add(NWInterop.wj(m_bar), this);
+            DialogHandlesById.Add(Module1.wj(m_bar), this);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -56,7 +53,7 @@ namespace PelvoTor.OdViewDll
                     {
                         return true;
                     }
-                    wnd = NWInterop.GetParent(wnd);
+                    wnd = Module1.GetParent(wnd);
                 }
                 while (wnd != null);
             }

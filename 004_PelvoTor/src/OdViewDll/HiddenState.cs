@@ -12,7 +12,7 @@ namespace PelvoTor.OdViewDll
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return NWInterop.es;
+                return Module1.es;
             }
         }
     }

@@ -19,16 +19,17 @@ namespace PelvoTor.OdViewDll
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe static bool PostCreateMainWindow(IntPtr topHandle)
         {
-            NWInterop.ym((HWND__*)topHandle.ToPointer());
+            Module1.ym((HWND__*)topHandle.ToPointer());
 
-            NWInterop.yn(NWInterop.hn);
-            LcOmFrame* lcOwFrame = NWInterop.xk();
+            Module1.yn(Module1.hn);
+            App* lcOwFrame = Module1.xk();
             // Returns false on failure, so MainForm stays unset and IsInit stays false.
-            if (NWInterop.xu(lcOwFrame) == false)
+            if (Module1.xu(lcOwFrame) == false)
                 return false;
 
             // Throws if the handle does not belong to a managed Form.
             OdViewFrame.MainForm = (Form)Control.FromHandle(topHandle);
+            StatusBar.Init(OdViewFrame.MainForm);
 
             LcOwApp.InitApp();
 

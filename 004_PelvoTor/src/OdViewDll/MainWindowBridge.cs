@@ -1,8 +1,5 @@
 using System.Runtime.InteropServices;
 
-using PelvoTor.Gui.Interface;
-using PelvoTor.Gui.ToolkitWrappers;
-
 namespace PelvoTor.OdViewDll
 {
     /// <summary>

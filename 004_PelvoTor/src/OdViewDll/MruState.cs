@@ -1,5 +1,3 @@
-using PelvoTor.clr;
-
 namespace PelvoTor.OdViewDll
 {
     public class MruState
@@ -11,7 +9,7 @@ namespace PelvoTor.OdViewDll
         {
             get
             {
-                return NWInterop.ur(NWInterop.eh);
+                return Module1.ur(Module1.eh);
             }
         }
     }

@@ -25,13 +25,13 @@ namespace PelvoTor.OdViewDll
         /// found; true only after the centre is passed to the tool.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        public unsafe static bool SetToolCenter(LcLVec3f trans)
+        public unsafe static bool SetToolCenter(PelvoTor.clr.LcLVec3f trans)
         {
             if (trans == null)
             {
                 return false;
             }
-            if (NWInterop.df == null)
+            if (Module1.df == null)
             {
                 return false;
             }
@@ -43,15 +43,15 @@ namespace PelvoTor.OdViewDll
                 
                 
                     // The vector is converted to a position before it reaches the tool.
-                    pos = NWInterop.sr((LcLVec3f*)trans.Handle.ToPointer());
+                    pos = Module1.sr((LcLVec3f*)trans.Handle.ToPointer());
                     // The tool is looked up from the document at index 0 on every call, so nothing
                     // is cached between calls.
-                    tool = NWInterop.td((LcOpKernelEx*)NWInterop.ti(NWInterop.te(NWInterop.tp()), 0));
+                    tool = Module1.GetGizmoTool((LcOpKernelEx*)Module1.GetDocument((ResultRecord*)Module1.GetDocuments(Module1.GetApplication()), 0));
                     if (tool == null)
                     {
                         return false;
                     }
-                    NWInterop.tl(tool, pos);
+                    Module1.tl(tool, pos);
                 
             }
             return true;
@@ -61,13 +61,13 @@ namespace PelvoTor.OdViewDll
         /// conversion.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        public static unsafe bool SetToolTransform(LcLTransform3f trans)
+        public static unsafe bool SetToolTransform(PelvoTor.clr.LcLTransform3f trans)
         {
             if (trans == null)
             {
                 return false;
             }
-            if (NWInterop.df == null)
+            if (Module1.df == null)
             {
                 return false;
             }
@@ -78,12 +78,12 @@ namespace PelvoTor.OdViewDll
             {
             
                 pos = (LcLTransform3f*)trans.Handle.ToPointer();
-                tool = NWInterop.td((LcOpKernelEx*)NWInterop.ti(NWInterop.te(NWInterop.tp()), 0));
+                tool = Module1.GetGizmoTool((LcOpKernelEx*)Module1.GetDocument((ResultRecord*)Module1.GetDocuments(Module1.GetApplication()), 0));
                 if (tool == null)
                 {
                     return false;
                 }
-                NWInterop.tm(tool, pos);
+                Module1.tm(tool, pos);
             }
             return true;
         }
@@ -91,12 +91,12 @@ namespace PelvoTor.OdViewDll
         /// Binds the handler and the three gizmo types to the document at index 0; a null handler
         /// throws before any native call.
         /// </summary>
-        public static void Init(LcOpTargetHandler handler, LcOpKernelTool.GizmoType trans, LcOpKernelTool.GizmoType rot, LcOpKernelTool.GizmoType  scale)
+        public static void Init(PelvoTor.clr.LcOpTargetHandler handler, LcOpKernelTool.GizmoType trans, LcOpKernelTool.GizmoType rot, LcOpKernelTool.GizmoType  scale)
         {
             unsafe
             {
-                LcOwDocument*doc = NWInterop.ti(NWInterop.te(NWInterop.tp()), 0);
-                Init((LcOpTargetHandler*)handler.Handle.ToPointer(), doc, trans, rot, scale);
+                LcOwDocument*doc = Module1.GetDocument((ResultRecord*)Module1.GetDocuments(Module1.GetApplication()), 0);
+                Module1.Init((LcOpTargetHandler*)handler.Handle.ToPointer(), doc, trans, rot, scale);
             }
         }
     }

@@ -1,27 +1,19 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using System.Drawing;
-using System.Collections;
 
-using PelvoTor.Controls;
-using PelvoTor.Gui;
-using PelvoTor.Gui.Commands;
-using PelvoTor.Gui.Controls;
-using PelvoTor.Gui.FileHistory;
 using PelvoTor.Gui.Interface;
 using PelvoTor.Gui.Events;
 using PelvoTor.Gui.Logic;
-using PelvoTor.Gui.Options;
-using PelvoTor.Gui.Roam;
-
-using PelvoTor.clr;
-using PelvoTor.Illum;
 
 
 namespace PelvoTor.OdViewDll
 {
+	using LcOwApplication = PelvoTor.clr.LcOwApplication;
+	using LcOwDocument = PelvoTor.clr.LcOwDocument;
+	using LcOwDocumentPtrVec = PelvoTor.clr.LcOwDocumentPtrVec;
+	using LcLVec3f = PelvoTor.clr.LcLVec3f;
+
 	public class Bridge
 	{
 
@@ -136,7 +128,7 @@ namespace PelvoTor.OdViewDll
 
 		public unsafe static void OnActivateApp([MarshalAs(UnmanagedType.U1)] bool active)
 		{
-			Module1.wm(Module1.tp(), active);
+			Module1.wm(Module1.GetApplication(), active);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -648,7 +640,7 @@ namespace PelvoTor.OdViewDll {
 	// SectionBar
 	/****************************************************************************************************/
 
-	public class SectionBarBridge
+	public partial class SectionBarBridge
 	{
 
 		public unsafe static void Slider_MouseDown(object sender, NWMouseArgs e)

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using PelvoTor.Gui.ToolkitWrappers;
 
 namespace PelvoTor.OdViewDll
 {

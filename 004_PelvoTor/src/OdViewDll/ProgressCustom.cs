@@ -61,6 +61,10 @@ namespace PelvoTor.OdViewDll
             {
                 return m_value;
             }
+            set
+            {
+                m_value = value;
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)

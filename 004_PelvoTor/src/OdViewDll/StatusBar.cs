@@ -9,7 +9,7 @@ namespace PelvoTor.OdViewDll
     /// Static status bar panes; indices 0 to 2 are always shown, and 3 to 7 only when their pane
     /// bit is set.
     /// </summary>
-    public class StatusBar
+    public partial class StatusBar
     {
         private static Control[] ms_controls = null;
         private static NWForm ms_form = null;

@@ -1,0 +1,131 @@
+using System;
+using System.Windows.Forms;
+using PelvoTor.Core;
+using PelvoTor.Gui;
+using PelvoTor.Gui.Interface;
+using PelvoTor.OdViewDll;
+using Xunit;
+
+public class CommandTests
+{
+    class DockWindow : Panel, IDockWindow { }
+
+    [Fact]
+    public void RecentFilesCountTheOpenedFile()
+    {
+        GC.KeepAlive(Viewer.Main);
+        Viewer.Open();
+        Assert.Equal(Viewer.Sample, MRUFileList.GetMRUFileList().Files[0]);
+        Assert.Equal((uint)MRUFileList.GetMRUFileList().Count, NativeCore.GetRecentFileCount());
+        Assert.True(MruState.FileCount >= 1);
+    }
+
+    [Fact]
+    public void ExecuteCommandRunsACommandByName()
+    {
+        MainWindow main = Viewer.Main;
+        int clicks = 0;
+        ((CommandManager)main.CommandManager).Add(new Command("Test.Run") { ClickHandler = c => clicks++ });
+        NativeCore.ExecuteCommand("Test.Run");
+        NativeCore.ExecuteCommand("Test.Unknown");
+        Assert.Equal(1, clicks);
+    }
+
+    [Fact]
+    public void LoadingDisablesTheCommandManager()
+    {
+        MainWindow main = Viewer.Main;
+        NativeCore.SetLoadingState(true);
+        Assert.False(main.CommandManager.Enabled);
+        NativeCore.SetLoadingState(false);
+        Assert.True(main.CommandManager.Enabled);
+    }
+
+    [Fact]
+    public void CollaborationDisablesAllButItsOwnCommandsAndTheWindows()
+    {
+        MainWindow main = Viewer.Main;
+        var manager = (CommandManager)main.CommandManager;
+        CommandHandler enable = c => c.Enabled = true;
+        var start = new Command("RoamerGUI_OM_COLLAB_START") { UpdateHandler = enable };
+        var drive = new Command("RoamerGUI_OM_COLLAB_DRIVE") { UpdateHandler = enable };
+        var other = new Command("RoamerGUI_FILE_OPEN") { UpdateHandler = enable };
+        var plain = new Command("Test.NoUpdate") { Enabled = true };
+        foreach (var c in new[] { start, drive, other, plain })
+            manager.Add(c);
+        var dock = new DockWindow();
+        main.AddDockWindow(dock);
+        var floating = new PelvoTor.Gui.ToolkitWrappers.UIFloatingWindow(main, new Panel());
+        NativeCore.SetCollaborationActive(true);
+        manager.UpdateCommands();
+        Assert.True(start.Enabled && drive.Enabled && plain.Enabled);
+        Assert.False(other.Enabled);
+        Assert.False(dock.Enabled);
+        Assert.False(floating.Enabled);
+        NativeCore.SetCollaborationActive(false);
+        manager.UpdateCommands();
+        Assert.Null(manager.OverrideUpdates);
+        Assert.True(other.Enabled && dock.Enabled && floating.Enabled);
+        floating.Dispose();
+    }
+
+    class Options : GlobalOptionsHook
+    {
+        public string Path = "unset";
+        public eOptionsMode Mode;
+        public override void Launch(string path, eOptionsMode mode) { Path = path; Mode = mode; }
+    }
+
+    [Fact]
+    public void LaunchOptionsReachesTheHookAndANullPathStaysNull()
+    {
+        GC.KeepAlive(Viewer.Main);
+        var hook = new Options();
+        Bridge.GlobalOptionsHookFunc = hook;
+        NativeCore.LaunchOptions("opts.xml", 2);
+        Assert.Equal("opts.xml", hook.Path);
+        Assert.Equal(GlobalOptionsHook.eOptionsMode.eADVANCED_IF_SHIFT, hook.Mode);
+        NativeCore.LaunchOptions(null, 1);
+        Assert.Null(hook.Path);
+        Bridge.GlobalOptionsHookFunc = null;
+    }
+
+    [Fact]
+    public void HelpRunsOverridesFirstAndHonoursAnIgnoredRequest()
+    {
+        GC.KeepAlive(Viewer.Main);
+        var help = new MFCHelp("topic1") { HelpFile = "viewer.chm" };
+        OverrideHelpHandler handle = (s, a) => a.Handled = true;
+        help.AddOverrideHelpHandler(handle);
+        help.ShowHelp();
+        Assert.NotEqual("viewer.chm#topic1", NWHelp.LastShown);
+        help.remove(handle);
+        help.ShowHelp();
+        Assert.Equal("viewer.chm#topic1", NWHelp.LastShown);
+        MFCHelp.IgnoreHelpRequest = true;
+        NativeCore.ResetHelpRequest();
+        Assert.False(MFCHelp.IgnoreHelpRequest);
+    }
+
+    [Fact]
+    public void PageOutCollectsOnlyInPassEightAndItsObjectsAreDestroyedThroughThemselves()
+    {
+        GC.KeepAlive(Viewer.Main);
+        Assert.Equal(2, NativeCore.PageOutObjectCount);
+        Assert.Equal(1, NativeCore.PageOut());
+        Assert.Equal(0, NativeCore.GetPageOutStatus());
+        NativeCore.ReleasePageOut();
+        Assert.Equal(0, NativeCore.PageOutObjectCount);
+    }
+
+    [Fact]
+    public void TheCoreRaisesIdleWhenItHasOpenedAModel()
+    {
+        int idles = 0;
+        EventHandler count = (s, e) => idles++;
+        Application.Idle += count;
+        Viewer.Open();
+        Application.Idle -= count;
+        Assert.True(idles > 0);
+    }
+}
