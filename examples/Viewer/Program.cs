@@ -24,7 +24,7 @@ namespace PelvoTor.Viewer
         }
     }
 
-    // What the viewer starts inside the core's protected start: its plug-ins and the scene file.
+    // What the viewer starts inside the core's protected start: its plug-ins, and the scene file once the window shows.
     class Startup : StackOverflowProtectedStartup
     {
         private readonly NWForm m_form;
@@ -36,7 +36,7 @@ namespace PelvoTor.Viewer
         {
             PelvoTor.api.PluginLoader.LoadPlugins(m_form, AppDomain.CurrentDomain.BaseDirectory);
             if (m_args.Length > 0)
-                NativeCore.OpenFile(m_args[0]);
+                m_form.Shown += (s, e) => m_form.BeginInvoke((Action)(() => NativeCore.OpenFile(m_args[0])));
         }
     }
 

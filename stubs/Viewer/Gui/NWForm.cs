@@ -18,6 +18,18 @@ namespace PelvoTor.Gui.ToolkitWrappers
             CommandManager = new CommandManager();
             m_status.Controls.Add(m_status_text);
             Controls.Add(m_status);
+            // The File menu lists the recent files, newest first.
+            var file = new ToolStripMenuItem("File");
+            file.DropDownItems.Add("(none)");
+            file.DropDownOpening += (s, e) =>
+            {
+                file.DropDownItems.Clear();
+                foreach (string name in MRUFileList.GetMRUFileList().Files)
+                    file.DropDownItems.Add(name);
+            };
+            MainMenuStrip = new MenuStrip();
+            MainMenuStrip.Items.Add(file);
+            Controls.Add(MainMenuStrip);
         }
 
         public static NWForm ApplicationMainWnd { get; set; }
