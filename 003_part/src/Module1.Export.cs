@@ -172,8 +172,7 @@ internal partial class Module1
         }
         finally
         {
-            ack(insert);
-            delete((void*)insert);
+            Destruct((std.df*)&insert);
         }
     }
 

@@ -50,11 +50,11 @@ internal unsafe struct _EXCEPTION_POINTERS { public void* ExceptionRecord; publi
 internal struct ho { public long m_handle; }
 internal enum __enative_startup_state { __uninitialized }
 /// <summary>The scene API's C enums; their values are those of the scene-API library (stubs/SceneApi).</summary>
-internal enum LtNwcDataType__tag { LI_NWC_DATA_NONE = 0, LI_NWC_DATA_BOOL = 1, LI_NWC_DATA_INT32 = 2, LI_NWC_DATA_DOUBLE = 3, LI_NWC_DATA_LINEAR_DOUBLE = 4, LI_NWC_DATA_WSTRING = 5, LI_NWC_DATA_NAME = 6, LI_NWC_DATA_ENUM = 7 }
-internal enum LtNwcLinearUnits__tag { LI_NWC_LINEAR_UNITS_METERS = 0, LI_NWC_LINEAR_UNITS_CENTIMETERS = 1, LI_NWC_LINEAR_UNITS_MILLIMETERS = 2, LI_NWC_LINEAR_UNITS_FEET = 3, LI_NWC_LINEAR_UNITS_INCHES = 4 }
-internal enum LtNwcWriteStatus__tag { LI_NWC_WRITE_OK = 0, LI_NWC_WRITE_BAD_ARGUMENT = 1, LI_NWC_WRITE_OPEN_FAILED = 2, LI_NWC_WRITE_IO_FAILED = 3 }
-internal enum LtNwcApiStatus__tag { LI_NWC_API_OK = 0, LI_NWC_API_INTERNAL_ERROR = 1 }
-internal enum LtNwcProjection__tag { LI_NWC_PROJECTION_PERSPECTIVE = 0, LI_NWC_PROJECTION_ORTHOGRAPHIC = 1 }
+internal enum LtNwcDataType__tag { LI_NWC_DATA_NONE = 0, LI_NWC_DATA_BOOL = 1, LI_NWC_DATA_INT32 = 2, LI_NWC_DATA_DOUBLE = 3, LI_NWC_DATA_WSTRING = 5, LI_NWC_DATA_ENUM = 7 }
+internal enum LtNwcLinearUnits__tag { LI_NWC_LINEAR_UNITS_FEET = 3 }
+internal enum LtNwcWriteStatus__tag { LI_NWC_WRITE_OK = 0 }
+internal enum LtNwcApiStatus__tag { LI_NWC_API_OK = 0 }
+internal enum LtNwcProjection__tag { }
 namespace a {
   [global::System.Runtime.CompilerServices.NativeCppClass] internal struct bi { }
 }

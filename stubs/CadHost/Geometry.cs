@@ -3,11 +3,11 @@ using System.Collections.Generic;
 
 namespace Autodesk.Revit.Geometry
 {
-    public enum DetailLevels { Coarse, Medium, Fine }
+    public enum DetailLevels { Fine }
 
     public class Options
     {
-        public DetailLevels DetailLevel { get; set; } = DetailLevels.Medium;
+        public DetailLevels DetailLevel { get; set; }
     }
 
     public class XYZ

@@ -36,7 +36,6 @@ namespace Autodesk.Revit
 
     public class Document
     {
-        public string Title { get; set; }
         public Elements.View ActiveView { get; set; }
         /// <summary>Every element of the model, levels and views included, in file order.</summary>
         public List<Element> Elements { get; } = new List<Element>();
@@ -74,7 +73,7 @@ namespace Autodesk.Revit
 
 namespace Autodesk.Revit.Elements
 {
-    public class Level : Element { public double Elevation { get; set; } }
+    public class Level : Element { }
     public class View : Element { }
     public class Wall : Element { }
     public class Floor : Element { }

@@ -22,7 +22,7 @@ namespace Autodesk.Revit
     {
         internal static Document Read(string path)
         {
-            var doc = new Document { Title = Path.GetFileNameWithoutExtension(path) };
+            var doc = new Document();
             var byId = new Dictionary<int, Element>();
             var containers = new Stack<G.Element>();
             Element element = null;

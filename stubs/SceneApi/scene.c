@@ -6,47 +6,40 @@
 
 enum { DATA_NONE, DATA_BOOL, DATA_INT32, DATA_DOUBLE, DATA_LINEAR_DOUBLE, DATA_WSTRING, DATA_NAME, DATA_ENUM };
 enum { WRITE_OK, WRITE_BAD_ARGUMENT, WRITE_OPEN_FAILED, WRITE_IO_FAILED };
-enum { K_GROUP, K_GEOMETRY, K_PROPERTY, K_NAT64, K_URL, K_MATERIAL, K_TRANSFORM, K_SAVEDVIEW, K_FOLDER };
-enum { GROUP_LAYER = 1, GROUP_COMPOSITE = 2, GROUP_INSERT = 4 };
+enum { K_GROUP, K_GEOMETRY, K_PROPERTY, K_NAT64, K_MATERIAL, K_TRANSFORM };
+enum { GROUP_LAYER = 1, GROUP_INSERT = 2 };
 
 typedef struct { void **p; int n, cap; } Vec;
 typedef struct { int type, i; double d; uint16_t *s; char *internal; } Data;
 typedef struct { uint16_t *user; char *internal; Data *data; } Prop;
-typedef struct { uint16_t *name, *url; } Link;
 typedef struct { int n, cap; double *xyz; } Poly;
-typedef struct { double pos[3], target[3], up[3], world_up[3], height; int projection; } View;
 
-/* Nodes, attributes and saved views share this object: a kind, a reference count and the kind's fields. */
+/* Nodes and attributes share this object: a kind, a reference count and the kind's fields. */
 typedef struct {
   int kind, refs, flags;
   uint16_t *name, *class_user;
   char *class_internal;
   Vec attrs;    /* node: attributes */
-  Vec kids;     /* group: nodes; folder: saved views; property attribute: Prop; URL attribute: Link */
+  Vec kids;     /* group: nodes; property attribute: Prop */
   Poly tris;    /* geometry: 9 coordinates a triangle */
   Vec lines;    /* geometry: Poly per line strip */
   uint64_t value;
-  double m[16]; /* material: diffuse 0-2, emissive 3-5, shininess 6, transparency 7; transform: 4x4 matrix */
-  View view;
+  double m[16]; /* material: diffuse 0-2, shininess 3, transparency 4; transform: 4x4 matrix */
 } Obj;
 
 typedef struct { Obj *geometry; double v[9]; int nv; Poly *line; } Stream;
-typedef struct { int units; double up[3]; Vec nodes, attrs, views; View current; int has_current; } Scene;
+typedef struct { int units; double up[3]; Vec nodes; } Scene;
 
-static const struct { const char *name; const uint16_t *abbreviation; double meters; } units[] = {
-  {"meters", u"m", 1}, {"centimeters", u"cm", 0.01}, {"millimeters", u"mm", 0.001}, {"feet", u"ft", 0.3048},
-  {"inches", u"in", 0.0254}, {"yards", u"yd", 0.9144}, {"kilometers", u"km", 1000}, {"miles", u"mi", 1609.344},
-  {"micrometers", u"um", 1e-6}, {"mils", u"mil", 0.0000254}, {"microinches", u"uin", 0.0000000254}};
+static const struct { const char *name; double meters; } units[] = {
+  {"meters", 1}, {"centimeters", 0.01}, {"millimeters", 0.001}, {"feet", 0.3048}, {"inches", 0.0254}};
 #define UNIT_COUNT (int)(sizeof units / sizeof units[0])
 static const char *type_names[] = {"none", "bool", "int32", "double", "linear", "wstring", "name", "enum"};
 
 static char *exporter_name;
-/* Export options read through LiNwcApiGetParameter, by id: 0 export element params, 1 export element ids,
-   2 export element subparams, 3 find missing materials, 4 use shared coordinates, 5 export element generic properties,
-   6 export URLs (booleans), 7 extract section, 8 file units (enums). */
+/* Export options read through LiNwcApiGetParameter, by id: 1 export element ids, 3 find missing materials,
+   5 export element generic properties (booleans), 8 file units (an enum). */
 #define PARAM_COUNT 9
-static Data params[PARAM_COUNT] = {{DATA_BOOL, 1}, {DATA_BOOL, 1}, {DATA_BOOL, 1}, {DATA_BOOL, 1}, {DATA_BOOL, 0},
-                                   {DATA_BOOL, 1}, {DATA_BOOL, 1}};
+static Data params[PARAM_COUNT] = {[1] = {DATA_BOOL, 1}, [3] = {DATA_BOOL, 1}, [5] = {DATA_BOOL, 1}};
 
 static void push(Vec *v, void *x) {
   if (v->n == v->cap) { v->cap = v->cap ? v->cap * 2 : 8; v->p = realloc(v->p, v->cap * sizeof(void *)); }
@@ -113,9 +106,6 @@ static void release(Obj *o) {
       Prop *p = o->kids.p[i];
       data_clear(p->data);
       free(p->data); free(p->user); free(p->internal); free(p);
-    } else if (o->kind == K_URL) {
-      Link *l = o->kids.p[i];
-      free(l->name); free(l->url); free(l);
     } else release(o->kids.p[i]);
   }
   for (int i = 0; i < o->lines.n; i++) { free(((Poly *)o->lines.p[i])->xyz); free(o->lines.p[i]); }
@@ -128,31 +118,19 @@ static Obj *add_ref(Obj *o) { if (o) o->refs++; return o; }
 
 /* ---- data ---- */
 Data *LiNwcDataCreate(void) { return calloc(1, sizeof(Data)); }
-Data *LiNwcDataCreateCopy(const Data *d) { Data *r = calloc(1, sizeof(Data)); if (d) data_copy(r, d); return r; }
 void LiNwcDataDestroy(Data *d) { if (d) { data_clear(d); free(d); } }
-int LiNwcDataGetType(const Data *d) { return d->type; }
 void LiNwcDataSetBoolean(Data *d, int v) { data_clear(d); d->type = DATA_BOOL; d->i = v != 0; }
 void LiNwcDataSetInt32(Data *d, int v) { data_clear(d); d->type = DATA_INT32; d->i = v; }
 void LiNwcDataSetFloat(Data *d, double v) { data_clear(d); d->type = DATA_DOUBLE; d->d = v; }
-void LiNwcDataSetLinearFloat(Data *d, double v) { data_clear(d); d->type = DATA_LINEAR_DOUBLE; d->d = v; }
 void LiNwcDataSetWideString(Data *d, const uint16_t *s) { data_clear(d); d->type = DATA_WSTRING; d->s = wdup(s); }
-void LiNwcDataSetName(Data *d, const uint16_t *user, const char *internal) {
-  data_clear(d); d->type = DATA_NAME; d->s = wdup(user); d->internal = sdup(internal);
-}
 void LiNwcDataSetNameEnum(Data *d, const uint16_t *user, const char *internal, int value) {
   data_clear(d); d->type = DATA_ENUM; d->s = wdup(user); d->internal = sdup(internal); d->i = value;
 }
-int LiNwcDataGetBoolean(const Data *d) {
-  return d->type == DATA_DOUBLE || d->type == DATA_LINEAR_DOUBLE ? d->d != 0 : d->i != 0;
-}
-double LiNwcDataGetFloat(const Data *d) {
-  return d->type == DATA_DOUBLE || d->type == DATA_LINEAR_DOUBLE ? d->d : d->i;
-}
-const uint16_t *LiNwcDataGetWideString(const Data *d) { return d->s; }
-/* An enum (or name): *user and *value get its user name and value; `internal`, when given, must be its internal
-   name. Returns 1 on a match, else 0. */
+int LiNwcDataGetBoolean(const Data *d) { return d->i != 0; }
+/* An enum: *user and *value get its user name and value; `internal`, when given, must be its internal name.
+   Returns 1 on a match, else 0. */
 int LiNwcDataGetNameEnum(const Data *d, const char *internal, const uint16_t **user, int *value) {
-  if (d->type != DATA_ENUM && d->type != DATA_NAME) return 0;
+  if (d->type != DATA_ENUM) return 0;
   if (internal && (!d->internal || strcmp(internal, d->internal))) return 0;
   if (user) *user = d->s;
   if (value) *value = d->i;
@@ -162,15 +140,11 @@ int LiNwcDataGetNameEnum(const Data *d, const char *internal, const uint16_t **u
 /* ---- API ---- */
 void LiNwcApiErrorInitialiseEx(int flags) { (void)flags; }
 void LiNwcApiSetExporterName(const char *name) { free(exporter_name); exporter_name = sdup(name); }
-void LiNwcApiSetLicenseData(const uint8_t *data, int size) { (void)data; (void)size; }
 int LiNwcApiInitialise(void) { return 0; }
 void LiNwcApiTerminate(void) { free(exporter_name); exporter_name = NULL; }
 
 static Data *param(int id) {
-  if (params[7].type == DATA_NONE) {
-    LiNwcDataSetNameEnum(&params[7], u"Entire model", "model", 0);
-    LiNwcDataSetNameEnum(&params[8], u"Meters", "meters", 0);
-  }
+  if (params[8].type == DATA_NONE) LiNwcDataSetNameEnum(&params[8], u"Meters", "meters", 0);
   return id >= 0 && id < PARAM_COUNT ? &params[id] : NULL;
 }
 
@@ -189,37 +163,23 @@ int LiNwcApiSetParameter(int id, const Data *data) {
 }
 
 /* ---- attributes ---- */
-Obj *LiNwcAttributeCreateRef(Obj *a) { return add_ref(a); }
 void LiNwcAttributeDestroy(Obj *a) { release(a); }
 void LiNwcAttributeSetName(Obj *a, const uint16_t *name) { free(a->name); a->name = wdup(name); }
-void LiNwcAttributeSetClassName(Obj *a, const uint16_t *user, const char *internal) {
-  free(a->class_user); free(a->class_internal);
-  a->class_user = wdup(user); a->class_internal = sdup(internal);
-}
 Obj *LiNwcPropertyAttributeCreate(void) { return new_obj(K_PROPERTY); }
 void LiNwcPropertyAttributeAddProperty(Obj *a, const uint16_t *user, const char *internal, const Data *data) {
   Prop *p = calloc(1, sizeof(Prop));
   p->user = wdup(user);
   p->internal = sdup(internal);
-  p->data = LiNwcDataCreateCopy(data);
+  p->data = calloc(1, sizeof(Data));
+  data_copy(p->data, data);
   push(&a->kids, p);
 }
-int LiNwcPropertyAttributeSize(const Obj *a) { return a->kids.n; }
 Obj *LiNwcNat64AttributeCreate(void) { return new_obj(K_NAT64); }
 void LiNwcNat64AttributeSetValue(Obj *a, uint64_t v) { a->value = v; }
-void LiNwcNat64AttributeSetStableId(Obj *a, int stable) { a->flags = stable != 0; }
-Obj *LiNwcURLAttributeCreate(void) { return new_obj(K_URL); }
-void LiNwcURLAttributeAddURL(Obj *a, const uint16_t *name, const uint16_t *url) {
-  Link *l = malloc(sizeof(Link));
-  l->name = wdup(name);
-  l->url = wdup(url);
-  push(&a->kids, l);
-}
 Obj *LiNwcMaterialCreate(void) { return new_obj(K_MATERIAL); }
 void LiNwcMaterialSetDiffuseColor(Obj *a, double r, double g, double b) { a->m[0] = r; a->m[1] = g; a->m[2] = b; }
-void LiNwcMaterialSetEmissiveColor(Obj *a, double r, double g, double b) { a->m[3] = r; a->m[4] = g; a->m[5] = b; }
-void LiNwcMaterialSetShininess(Obj *a, double s) { a->m[6] = s; }
-void LiNwcMaterialSetTransparency(Obj *a, double t) { a->m[7] = t; }
+void LiNwcMaterialSetShininess(Obj *a, double s) { a->m[3] = s; }
+void LiNwcMaterialSetTransparency(Obj *a, double t) { a->m[4] = t; }
 /* A transform attribute from 16 doubles (a 4x4 matrix as the caller lays it out); `reverses` flags a mirroring. */
 Obj *LiNwcTransformCreateAffine(const double *matrix, int reverses) {
   Obj *o = new_obj(K_TRANSFORM);
@@ -231,15 +191,16 @@ Obj *LiNwcTransformCreateAffine(const double *matrix, int reverses) {
 /* ---- nodes ---- */
 Obj *LiNwcGroupCreate(void) { return new_obj(K_GROUP); }
 Obj *LiNwcGeometryCreate(void) { return new_obj(K_GEOMETRY); }
-Obj *LiNwcNodeCreateRef(Obj *n) { return add_ref(n); }
 void LiNwcNodeDestroy(Obj *n) { release(n); }
 void LiNwcNodeSetName(Obj *n, const uint16_t *name) { LiNwcAttributeSetName(n, name); }
-void LiNwcNodeSetClassName(Obj *n, const uint16_t *user, const char *internal) { LiNwcAttributeSetClassName(n, user, internal); }
+void LiNwcNodeSetClassName(Obj *n, const uint16_t *user, const char *internal) {
+  free(n->class_user); free(n->class_internal);
+  n->class_user = wdup(user); n->class_internal = sdup(internal);
+}
 void LiNwcNodeAddAttribute(Obj *n, Obj *a) { push(&n->attrs, add_ref(a)); }
 void LiNwcGroupAddNode(Obj *g, Obj *n) { push(&g->kids, add_ref(n)); }
 static void set_flag(Obj *g, int flag, int on) { g->flags = on ? g->flags | flag : g->flags & ~flag; }
 void LiNwcGroupSetLayer(Obj *g, int on) { set_flag(g, GROUP_LAYER, on); }
-void LiNwcGroupSetComposite(Obj *g, int on) { set_flag(g, GROUP_COMPOSITE, on); }
 void LiNwcGroupSetInsert(Obj *g, int on) { set_flag(g, GROUP_INSERT, on); }
 
 /* ---- geometry streams: triangle vertices make triangles by threes, line vertices one strip per Begin/End ---- */
@@ -257,40 +218,16 @@ void LiNwcGeometryStreamLineVertex(Stream *s, double x, double y, double z) {
   add_point(s->line, v, 3);
 }
 
-/* ---- views ---- */
-View *LiNwcViewCreate(void) { return calloc(1, sizeof(View)); }
-void LiNwcViewDestroy(View *v) { free(v); }
-void LiNwcViewSetPosition(View *v, double x, double y, double z) { v->pos[0] = x; v->pos[1] = y; v->pos[2] = z; }
-void LiNwcViewPointAt(View *v, double x, double y, double z) { v->target[0] = x; v->target[1] = y; v->target[2] = z; }
-void LiNwcViewAlignUp(View *v, double x, double y, double z) { v->up[0] = x; v->up[1] = y; v->up[2] = z; }
-void LiNwcViewSetWorldUpVector(View *v, double x, double y, double z) { v->world_up[0] = x; v->world_up[1] = y; v->world_up[2] = z; }
-void LiNwcViewSetHeightField(View *v, double h) { v->height = h; }
-void LiNwcViewSetProjection(View *v, int projection) { v->projection = projection; }
-/* A saved view keeps a copy of `view`. A folder is a saved view holding saved views (name it, add it, destroy it as one). */
-Obj *LiNwcSavedViewCreate(const View *view) { Obj *o = new_obj(K_SAVEDVIEW); if (view) o->view = *view; return o; }
-void LiNwcSavedViewSetName(Obj *v, const uint16_t *name) { LiNwcAttributeSetName(v, name); }
-void LiNwcSavedViewDestroy(Obj *v) { release(v); }
-Obj *LiNwcFolderViewCreate(void) { return new_obj(K_FOLDER); }
-void LiNwcFolderViewAddSavedView(Obj *f, Obj *v) { push(&f->kids, add_ref(v)); }
-void LiNwcFolderViewDestroy(Obj *f) { release(f); }
-
 /* ---- scene ---- */
 Scene *LiNwcSceneCreate(void) { Scene *s = calloc(1, sizeof(Scene)); s->up[2] = 1; return s; }
 void LiNwcSceneDestroy(Scene *s) {
   if (!s) return;
   for (int i = 0; i < s->nodes.n; i++) release(s->nodes.p[i]);
-  for (int i = 0; i < s->attrs.n; i++) release(s->attrs.p[i]);
-  for (int i = 0; i < s->views.n; i++) release(s->views.p[i]);
-  free(s->nodes.p); free(s->attrs.p); free(s->views.p); free(s);
+  free(s->nodes.p); free(s);
 }
 void LiNwcSceneAddNode(Scene *s, Obj *n) { push(&s->nodes, add_ref(n)); }
-void LiNwcSceneAddAttribute(Scene *s, Obj *a) { push(&s->attrs, add_ref(a)); }
-void LiNwcSceneAddSavedView(Scene *s, Obj *v) { push(&s->views, add_ref(v)); }
-void LiNwcSceneSetCurrentView(Scene *s, const View *v) { s->current = *v; s->has_current = 1; }
-int LiNwcSceneGetNumChildren(const Scene *s) { return s->nodes.n; }
 void LiNwcSceneSetLinearUnits(Scene *s, int u) { s->units = u; }
 void LiNwcSceneSetWorldUpVector(Scene *s, double x, double y, double z) { s->up[0] = x; s->up[1] = y; s->up[2] = z; }
-const uint16_t *LiNwcSceneGetLinearUnitAbbreviation(int u) { return u >= 0 && u < UNIT_COUNT ? units[u].abbreviation : u""; }
 double LiNwcSceneConvertLinearUnit(double value, int from, int to) {
   if (from < 0 || from >= UNIT_COUNT || to < 0 || to >= UNIT_COUNT) return value;
   return value * units[from].meters / units[to].meters;
@@ -320,42 +257,28 @@ static void put_data(FILE *f, const Data *d) {
   switch (d->type) {
   case DATA_BOOL: fputs(d->i ? " true" : " false", f); break;
   case DATA_INT32: fprintf(f, " %d", d->i); break;
-  case DATA_DOUBLE: case DATA_LINEAR_DOUBLE: fprintf(f, " %.15g", d->d); break;
+  case DATA_DOUBLE: fprintf(f, " %.15g", d->d); break;
   case DATA_WSTRING: fputc(' ', f); put_wstr(f, d->s); break;
-  case DATA_NAME: case DATA_ENUM:
-    fputc(' ', f); put_wstr(f, d->s); fputc(' ', f); put_str(f, d->internal);
-    if (d->type == DATA_ENUM) fprintf(f, " %d", d->i);
-    break;
+  case DATA_ENUM: fputc(' ', f); put_wstr(f, d->s); fputc(' ', f); put_str(f, d->internal); fprintf(f, " %d", d->i); break;
   }
 }
 
-static void put_view(FILE *f, const View *v) {
-  fputs(" position", f); put_nums(f, v->pos, 3);
-  fputs(" target", f); put_nums(f, v->target, 3);
-  fputs(" up", f); put_nums(f, v->up, 3);
-  fputs(" worldup", f); put_nums(f, v->world_up, 3);
-  fprintf(f, " height %.15g projection %s", v->height, v->projection ? "orthographic" : "perspective");
-}
-
 static void put_obj(FILE *f, const Obj *o, int depth) {
-  static const char *kinds[] = {"group", "geometry", "property", "id", "url", "material", "transform", "savedview", "folder"};
+  static const char *kinds[] = {"group", "geometry", "property", "id", "material", "transform"};
   fprintf(f, "%*s%s ", depth * 2, "", kinds[o->kind]);
   put_wstr(f, o->name);
   put_class(f, o);
   switch (o->kind) {
   case K_GROUP:
     if (o->flags & GROUP_LAYER) fputs(" layer", f);
-    if (o->flags & GROUP_COMPOSITE) fputs(" composite", f);
     if (o->flags & GROUP_INSERT) fputs(" insert", f);
     break;
-  case K_NAT64: fprintf(f, " %llu%s", (unsigned long long)o->value, o->flags ? " stable" : ""); break;
+  case K_NAT64: fprintf(f, " %llu", (unsigned long long)o->value); break;
   case K_MATERIAL:
     fputs(" diffuse", f); put_nums(f, o->m, 3);
-    fputs(" emissive", f); put_nums(f, o->m + 3, 3);
-    fprintf(f, " shininess %.15g transparency %.15g", o->m[6], o->m[7]);
+    fprintf(f, " shininess %.15g transparency %.15g", o->m[3], o->m[4]);
     break;
   case K_TRANSFORM: put_nums(f, o->m, 16); if (o->flags) fputs(" reverses", f); break;
-  case K_SAVEDVIEW: put_view(f, &o->view); break;
   }
   fputc('\n', f);
   for (int i = 0; i < o->attrs.n; i++) put_obj(f, o->attrs.p[i], depth + 1);
@@ -364,9 +287,6 @@ static void put_obj(FILE *f, const Obj *o, int depth) {
       const Prop *p = o->kids.p[i];
       fprintf(f, "%*sdata ", depth * 2 + 2, ""); put_wstr(f, p->user); fputc(' ', f); put_str(f, p->internal);
       put_data(f, p->data); fputc('\n', f);
-    } else if (o->kind == K_URL) {
-      const Link *l = o->kids.p[i];
-      fprintf(f, "%*slink ", depth * 2 + 2, ""); put_wstr(f, l->name); fputc(' ', f); put_wstr(f, l->url); fputc('\n', f);
     } else put_obj(f, o->kids.p[i], depth + 1);
   }
   for (int i = 0; i + 9 <= o->tris.n; i += 9) {
@@ -390,10 +310,7 @@ int LiNwcSceneWrite(const Scene *s, const uint16_t *filename) {
   fprintf(f, "units %s\nup", s->units >= 0 && s->units < UNIT_COUNT ? units[s->units].name : "unknown");
   put_nums(f, s->up, 3);
   fputc('\n', f);
-  for (int i = 0; i < s->attrs.n; i++) put_obj(f, s->attrs.p[i], 0);
   for (int i = 0; i < s->nodes.n; i++) put_obj(f, s->nodes.p[i], 0);
-  if (s->has_current) { fputs("view", f); put_view(f, &s->current); fputc('\n', f); }
-  for (int i = 0; i < s->views.n; i++) put_obj(f, s->views.p[i], 0);
   int failed = ferror(f);
   return fclose(f) || failed ? WRITE_IO_FAILED : WRITE_OK;
 }

@@ -3,7 +3,7 @@
 #include <stdio.h>
 #include <string.h>
 
-/* OPENFILENAMEW, x64 layout. */
+/* OPENFILENAMEW, x64 layout (the stand-in reads lpstrTitle, lpstrFile and nMaxFile). */
 typedef struct {
   uint32_t lStructSize;
   void *hwndOwner, *hInstance;
@@ -61,38 +61,16 @@ int GetSaveFileNameW(OPENFILENAMEW *ofn) {
   if (!fgets(line, sizeof line, stdin)) return 0;
   line[strcspn(line, "\r\n")] = 0;
   if (!line[0]) return 0;
-  int n = to_utf16((const unsigned char *)line, ofn->lpstrFile, ofn->nMaxFile);
-  if (n < 0) return 0;
-  int name = n, dot = 0;
-  while (name > 0 && ofn->lpstrFile[name - 1] != '/' && ofn->lpstrFile[name - 1] != '\\') name--;
-  for (int i = name; i < n; i++) if (ofn->lpstrFile[i] == '.') dot = i + 1;
-  if (!dot && ofn->lpstrDefExt && ofn->lpstrDefExt[0]) {
-    size_t ext = 0;
-    while (ofn->lpstrDefExt[ext]) ext++;
-    if (n + 1 + ext >= ofn->nMaxFile) return 0;
-    ofn->lpstrFile[n] = '.';
-    dot = n + 1;
-    memcpy(ofn->lpstrFile + dot, ofn->lpstrDefExt, (ext + 1) * sizeof(uint16_t));
-    n = dot + ext;
-  }
-  ofn->nFileOffset = name;
-  ofn->nFileExtension = dot ? dot : n;
-  if (ofn->lpstrFileTitle && ofn->nMaxFileTitle > (uint32_t)(n - name))
-    memcpy(ofn->lpstrFileTitle, ofn->lpstrFile + name, (n - name + 1) * sizeof(uint16_t));
-  return 1;
+  return to_utf16((const unsigned char *)line, ofn->lpstrFile, ofn->nMaxFile) >= 0;
 }
 
-/* Prints caption and text and answers the box's first button (IDOK for MB_OK and MB_OKCANCEL). */
+/* Prints caption and text and answers OK (IDOK). */
 int MessageBoxW(void *owner, const uint16_t *text, const uint16_t *caption, unsigned type) {
-  static const int first_button[] = {1, 1, 3, 6, 6, 4, 2};
-  (void)owner;
+  (void)owner; (void)type;
   put_utf8(caption);
   fputs(": ", stdout);
   put_utf8(text);
   putchar('\n');
   fflush(stdout);
-  return (type & 15) < 7 ? first_button[type & 15] : 1;
+  return 1;
 }
-
-/* No key is ever held down here. */
-short GetKeyState(int key) { (void)key; return 0; }

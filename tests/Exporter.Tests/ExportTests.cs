@@ -14,7 +14,8 @@ namespace Exporter.Tests
     /// <summary>Runs LcRevitExportCommand.Execute as the host does, answering the save dialog through standard input.</summary>
     public class ExportTests : IDisposable
     {
-        [DllImport("libc")] private static extern int open(string path, int flags);
+        [DllImport("libc")] private static extern int open(string path, int flags, int mode);
+        [DllImport("libc")] private static extern int dup(int fd);
         [DllImport("libc")] private static extern int dup2(int from, int to);
         [DllImport("libc")] private static extern int close(int fd);
         [DllImport("sceneapi")] private static extern unsafe int LiNwcApiSetParameter(int id, LcNwcData__Handle* data);
@@ -40,7 +41,7 @@ namespace Exporter.Tests
         {
             string input = Path.Combine(m_dir, "stdin.txt");
             File.WriteAllText(input, answer + "\n");
-            int fd = open(input, 0);
+            int fd = open(input, 0, 0);
             dup2(fd, 0);
             close(fd);
             m_message = "";
@@ -159,10 +160,10 @@ element 13 View - Plan
             string text = Export(model, out result);
             AssertLines(text,
                 "    geometry \"\"",
-                "      material \"Steel\" diffuse 0.5 0.25 0 emissive 0 0 0 shininess 0.75 transparency 0.1",
+                "      material \"Steel\" diffuse 0.5 0.25 0 shininess 0.75 transparency 0.1",
                 "      triangle 0 0 0 1 0 0 0 1 0",
                 "    geometry \"\"",
-                "      material \"Steel\" diffuse 0.5 0.25 0 emissive 0 0 0 shininess 0.75 transparency 0.1",
+                "      material \"Steel\" diffuse 0.5 0.25 0 shininess 0.75 transparency 0.1",
                 "      triangle 0 0 1 1 0 1 0 1 1",
                 "    geometry \"\"",
                 "      line 1 2 3 4 5 6 7 8 9");
@@ -176,7 +177,7 @@ element 13 View - Plan
             const string model = "element 1 Wall - S\nsolid\nface -\ntri 0 0 0 1 0 0 0 1 0\n";
             Result result;
             AssertLines(Export(model, out result), "    geometry \"\"",
-                "      material \"\" diffuse 1 1 1 emissive 0 0 0 shininess 0 transparency 0",
+                "      material \"\" diffuse 1 1 1 shininess 0 transparency 0",
                 "      triangle 0 0 0 1 0 0 0 1 0");
             SetOption(StateDictionary.PARAM_FIND_MISSING_MATERIALS, false);
             string text;
@@ -216,9 +217,21 @@ element 13 View - Plan
         {
             Application application = Open("element 1 Wall - W\nmesh\ntri 0 0 0 1 0 0 0 1 0\n");
             application.ActiveDocument.Elements[0].get_Geometry(null).Objects.Insert(0, new Unknown());
-            string output = Path.Combine(m_dir, "out.txt");
-            Assert.Equal(Result.Succeeded, Run(application, output));
+            string output = Path.Combine(m_dir, "out.txt"), log = Path.Combine(m_dir, "stdout.txt");
+            int saved = dup(1), fd = open(log, 0x241, 0x1a4); // the message box prints to standard output
+            dup2(fd, 1);
+            close(fd);
+            try
+            {
+                Assert.Equal(Result.Succeeded, Run(application, output));
+            }
+            finally
+            {
+                dup2(saved, 1);
+                close(saved);
+            }
             AssertLines(File.ReadAllText(output), "  group \"W\" class \"Wall\" \"Wall\"", "      triangle 0 0 0 1 0 0 0 1 0");
+            Assert.Contains("Element 1: Unrecognised geometry type: Unknown", File.ReadAllText(log));
         }
 
         private class Canceller : Element

@@ -4,7 +4,6 @@
 [global::System.Runtime.CompilerServices.NativeCppClass]
 internal struct ProgressState {
   public int m_current;
-  public int m_total;
   public int m_cancelled;
 }
 /// <summary>

@@ -125,7 +125,6 @@ namespace MidaNo {
           exported.Add(element);
         }
       }
-      this.m_progress_state->m_total = exported.Count;
       this.m_progressbar.Maximum = exported.Count;
       foreach (Autodesk.Revit.Element element in exported) {
         this.m_status.Text = element.Name;
@@ -147,7 +146,7 @@ namespace MidaNo {
       if (this.m_progress_state->m_cancelled != 0) {
         return false;
       }
-      global::System.Collections.Generic.List<System.IntPtr> groups = new global::System.Collections.Generic.List<System.IntPtr>();
+      global::System.Collections.Generic.List<global::System.IntPtr> groups = new global::System.Collections.Generic.List<global::System.IntPtr>();
       for (global::std.LevelGroupMap._Node* node = this.m_level_to_group->m_head; node != null; node = node->m_next) {
         groups.Insert(0, (global::System.IntPtr)node->m_tree);
       }
@@ -206,8 +205,7 @@ namespace MidaNo {
         global::Module1.AddNode(parent, global::Module1.GetNode(tree));
       }
       finally {
-        global::Module1.ack(tree);
-        global::Module1.delete((void*)tree);
+        global::Module1.Destruct((global::std.df*)&tree);
       }
     }
     /// <summary>
