@@ -196,6 +196,30 @@ namespace Scripter.Tests
         }
 
         [Fact]
+        public void MoveBounds_FirstRowCannotMoveUp_AMovePastTheLastRowIsRefused()
+        {
+            using (var v = new ViewerHost(true))
+            {
+                var s = v.AddScript("S");
+                v.Run("AddEvent_OnStart");
+                v.Run("AddEvent_OnTimer");
+                v.SelectEvent(0);
+                Assert.False(v.Enabled("MoveUpEvent"));
+                Assert.True(v.Enabled("MoveDownEvent"));
+                v.Run("AddAction_Pause");
+                v.Run("AddAction_Pause");
+                v.ActionsList.SelectedIndex = 0;
+                Assert.False(v.Enabled("MoveUpAction"));
+                Assert.True(v.Enabled("MoveDownAction"));
+                // The window passes a move down from the last row on; the core refuses it and nothing changes.
+                v.SelectEvent(1);
+                v.Command("MoveDownEvent").ClickHandler(v.Command("MoveDownEvent"));
+                Assert.Equal("On Timer (1)", s.GetEvent(1).GetLocalisedName());
+                Assert.Equal(1, v.SelectedEvent);
+            }
+        }
+
+        [Fact]
         public void Properties_EditsAreWrittenBack_HotspotTypeRebuildsThePage_NotificationsRefreshOrRebuild()
         {
             using (var v = new ViewerHost(true))
@@ -214,11 +238,14 @@ namespace Scripter.Tests
                 delay.Value = 2.5m;
                 Assert.Equal(2.5, s.GetAction(0).GetOptionSet()["delay"]);
 
+                // An animation or view change refreshes the page's editors; a units change builds new ones.
+                v.Run("AddAction_Message");
+                var message = v.Editor("message");
+                message.Text = "not entered";
                 LcOpAnimatorInterface.GetAnimatorInterface().SetDisplay(0);
-                Assert.Same(delay, v.Editor("delay"));
+                Assert.Equal("", message.Text);
                 LcAnScriptGUI.Instance().UnitsChanged();
-                Assert.NotSame(delay, v.Editor("delay"));
-                Assert.Equal(2.5m, ((NumericUpDown)v.Editor("delay")).Value);
+                Assert.NotSame(message, v.Editor("message"));
             }
         }
 

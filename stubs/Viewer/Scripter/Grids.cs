@@ -283,7 +283,6 @@ namespace PelvoTor.CommonGUI.SavedItemsGrid
             else
                 row[column].Value = NWCheckState.NWUncheckedNormal;
             Interface.ColumnChanged(m_entries[rowIndex], row, column);
-            if (rowIndex < m_entries.Count) Update();
         }
 
         // Focus moving to the grid ends a name edit in progress.

@@ -267,8 +267,7 @@ namespace PelvoTor.Gui.Events
     public partial class ListControlArgs : EventArgs
     {
         public enum EventType { eREORDER, eDELETE }
-        public ListControlArgs(EventType type, object value, int index) { Type = type; Value = value; Index = index; }
-        public EventType Type { get; private set; }
+        public ListControlArgs(EventType type, object value, int index) { Value = value; Index = index; }
         public object Value { get; private set; }
         public int Index { get; private set; }
     }

@@ -63,7 +63,7 @@ namespace PelvoTor.api
             if (events != null) events.Initialise(System.Globalization.CultureInfo.CurrentUICulture.Name, prefix);
             var layout = plugin as v0600.ICommandLayoutPlugin;
             if (layout != null && !string.IsNullOrEmpty(layout.LayoutFile))
-                LoadLayout((CommandManager)mainForm.CommandManager, Path.Combine(folder, layout.LayoutFile), prefix, plugin as v0600.IMultiCommandHandlerPlugin, mainForm);
+                LoadLayout((CommandManager)mainForm.CommandManager, Path.Combine(folder, layout.LayoutFile), prefix, plugin as v0600.IMultiCommandHandlerPlugin);
             var tool = plugin as v0600.IDockToolPlugin;
             if (tool != null)
             {
@@ -74,8 +74,8 @@ namespace PelvoTor.api
             }
         }
 
-        // The layout file: <commands><command id=".."/>...<menu id=".." text=".." main="true"><item command=".."/><separator/></menu></commands>.
-        static void LoadLayout(CommandManager manager, string file, string prefix, v0600.IMultiCommandHandlerPlugin handler, NWForm mainForm)
+        // The layout file: <commands><command id=".."/>...<menu id=".."><item command=".."/><separator/></menu></commands>.
+        static void LoadLayout(CommandManager manager, string file, string prefix, v0600.IMultiCommandHandlerPlugin handler)
         {
             var root = XDocument.Load(file).Root;
             foreach (var element in root.Elements("command"))
@@ -116,11 +116,6 @@ namespace PelvoTor.api
                     }
                 };
                 manager.AddMenu(prefix + (string)element.Attribute("id"), menu);
-                if ((string)element.Attribute("main") == "true")
-                {
-                    if (mainForm.MainMenuStrip == null) { mainForm.MainMenuStrip = new MenuStrip(); mainForm.Controls.Add(mainForm.MainMenuStrip); }
-                    mainForm.MainMenuStrip.Items.Add(new ToolStripMenuItem(NWString.GetResString(prefix + (string)element.Attribute("id"))) { DropDown = menu });
-                }
             }
         }
 

@@ -30,8 +30,7 @@ namespace PelvoTor.clr
         public bool IsScriptingOn() { return m_scripting; }
         public void ToggleScripting() { m_scripting = !m_scripting; }
 
-        // Called by the viewer core when the scene, the animation or view, or the units change.
-        public void SceneChanged() { foreach (var n in m_notify.ToArray()) n.DoSceneChange(); }
+        // Called by the viewer core when the animation or view, or the units change.
         public void AnimOrViewChanged() { foreach (var n in m_notify.ToArray()) n.DoAnimOrViewChange(); }
         public void UnitsChanged() { foreach (var n in m_notify.ToArray()) n.DoUnitsChange(); }
 
