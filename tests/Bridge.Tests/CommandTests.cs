@@ -94,14 +94,14 @@ public class CommandTests
     public void HelpRunsOverridesFirstAndHonoursAnIgnoredRequest()
     {
         GC.KeepAlive(Viewer.Main);
-        var help = new MFCHelp("topic1") { HelpFile = "viewer.chm" };
+        var help = new MFCHelp("topic1") { HelpFile = "viewer.hlp" };
         OverrideHelpHandler handle = (s, a) => a.Handled = true;
         help.AddOverrideHelpHandler(handle);
         help.ShowHelp();
-        Assert.NotEqual("viewer.chm#topic1", NWHelp.LastShown);
+        Assert.NotEqual("viewer.hlp#topic1", NWHelp.LastShown);
         help.remove(handle);
         help.ShowHelp();
-        Assert.Equal("viewer.chm#topic1", NWHelp.LastShown);
+        Assert.Equal("viewer.hlp#topic1", NWHelp.LastShown);
         MFCHelp.IgnoreHelpRequest = true;
         NativeCore.ResetHelpRequest();
         Assert.False(MFCHelp.IgnoreHelpRequest);
@@ -112,7 +112,7 @@ public class CommandTests
     {
         GC.KeepAlive(Viewer.Main);
         Assert.Equal(2, NativeCore.PageOutObjectCount);
-        Assert.Equal(1, NativeCore.PageOut());
+        Assert.Equal(new[] { 0, 1, 0 }, new[] { NativeCore.PageOut(7), NativeCore.PageOut(8), NativeCore.PageOut(9) });
         Assert.Equal(0, NativeCore.GetPageOutStatus());
         NativeCore.ReleasePageOut();
         Assert.Equal(0, NativeCore.PageOutObjectCount);

@@ -85,9 +85,18 @@ public unsafe class DocumentTests
         Assert.Equal(scrolls + 1, NativeCore.SectionScrollCount);
         Assert.Equal(40, NativeCore.SectionPosition);
         Assert.Equal("40", edit.Text);
+        // A selection made while the core answers one is not passed back to it.
+        slider.ValueChanged += v => dropdown.SelectedIndex = 4;
         dropdown.SelectedIndex = 2;
         Assert.Equal("Front", NativeCore.SectionPlane);
         Assert.Equal(0.0, slider.Value);
+        // Enter and focus loss in the edit each reach the core, which shows the plane's position again.
+        edit.Text = "x";
+        SectionBarBridge.Edit_EnterPressed(edit.Text);
+        Assert.Equal("0", edit.Text);
+        edit.Text = "y";
+        SectionBarBridge.Edit_FocusChanged(edit, EventArgs.Empty);
+        Assert.Equal("0", edit.Text);
         SectionBarBridge.Slider_MouseDown(slider, new NWMouseArgs(NWMouseButton.Right));
         Assert.True(NativeCore.SectionMenuOpen);
         SectionBarBridge.Slider_MouseUp(slider, new NWMouseArgs(NWMouseButton.eRight));

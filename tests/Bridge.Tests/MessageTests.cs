@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using PelvoTor.Core;
 using PelvoTor.Gui;
 using Xunit;
@@ -15,7 +14,7 @@ public class MessageTests
     {
         GC.KeepAlive(Viewer.Main);
         int answer = 0;
-        var seen = Viewer.Answer(0, () => answer = NativeCore.ShowMessage(overload, "msg", "cap", (int)DialogButtons.YesNoCancel, (int)NWMessageBox.Icon.Warning, "det", overload == 0 ? null : "topic", "one", "two", "three"));
+        var seen = Viewer.Answer(carries.Contains("b") ? 2 : 0, () => answer = NativeCore.ShowMessage(overload, "msg", "cap", (int)DialogButtons.YesNoCancel, (int)NWMessageBox.Icon.Warning, "det", overload == 0 ? null : "topic", "one", "two", "three"));
         NWMessageBox box = seen.Item1;
         Assert.Equal("msg", box.Message);
         Assert.Equal(carries.Contains("c") ? "cap" : "", box.Text);
@@ -24,16 +23,7 @@ public class MessageTests
         Assert.Equal(overload == 0 ? "" : "topic", box.HelpTopic);
         Assert.Equal(carries.Contains("b") ? 3 : 1, seen.Item2.Length);
         Assert.Equal(carries.Contains("t") ? "one" : carries.Contains("b") ? "Yes" : "OK", seen.Item2[0]);
-        Assert.Equal((int)(carries.Contains("b") ? DialogResult.Yes : DialogResult.OK), answer);
-    }
-
-    [Fact]
-    public void TheAnswerComesBackAsTheButtonsDialogResult()
-    {
-        GC.KeepAlive(Viewer.Main);
-        int answer = 0;
-        Viewer.Answer(2, () => answer = NativeCore.ShowMessage(7, "m", "c", (int)DialogButtons.AbortRetryIgnore, 0, null, null, null, null, null));
-        Assert.Equal("Ignore", ((IFramework.IDialogResult)answer).ToString());
+        Assert.Equal(carries.Contains("b") ? "Cancel" : "OK", ((IFramework.IDialogResult)answer).ToString());
     }
 
     [Fact]

@@ -25,7 +25,7 @@ public class StatusTests
     {
         GC.KeepAlive(Viewer.Main);
         var seen = Viewer.Answer(1, Bridge.DisplayCIPDialog);
-        Assert.Equal("Customer Involvement Program", seen.Item1.Text);
+        Assert.Equal("Usage data", seen.Item1.Text);
         Assert.Equal((int)DialogResult.No, NativeCore.CipAnswer);
     }
 
@@ -49,8 +49,8 @@ public class StatusTests
         bar.Invalidated += (s, e) => invalidated++;
         NativeCore.SetProgress(1, 0.0, 0, false);
         invalidated = 0;
-        NativeCore.SetProgress(1, 0.337, 0, true);
-        Assert.Equal((int)(bar.Maximum * 0.337), bar.Value);
+        NativeCore.SetProgress(1, 0.55, 0, true);
+        Assert.Equal((int)(bar.Maximum * 0.55), bar.Value);
         Assert.Equal(0, invalidated);
         NativeCore.SetProgress(1, 0.2, 0, true);
         Assert.Equal(1, invalidated);

@@ -6,6 +6,8 @@ using PelvoTor.Gui.Interface;
 using PelvoTor.Gui.Events;
 using PelvoTor.Gui.Logic;
 
+using PelvoTor.clr;
+
 
 namespace PelvoTor.OdViewDll
 {

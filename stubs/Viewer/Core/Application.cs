@@ -119,7 +119,7 @@ namespace PelvoTor.Core
         public static void DisplayCIPDialog(void* frame, bool force)
         {
             if (frame != null)
-                CipAnswer = ShowMessage(10, "Help improve this product by sending anonymous usage data?", "Customer Involvement Program", 4, 32, null, "cip", null, null, null);
+                CipAnswer = ShowMessage(10, "Send anonymous usage data to help improve the program?", "Usage data", 4, 32, null, "cip", null, null, null);
         }
         public static int CipAnswer { get; private set; }
 
@@ -129,7 +129,6 @@ namespace PelvoTor.Core
 
         public static void* GetPartition(void* doc) { Model m = Get<Doc>(doc).Model; return m != null ? m.Partition : null; }
         public static int GetLinearUnits(void* partition) { return Get<Model>(partition).Units; }
-        public static int GetFragmentCount(void* partition) { Model m = Get<Model>(partition); return m != null ? m.Fragments.Count : 0; }
         public static void* GetFragment(void* partition, int i) { return Get<Model>(partition).Fragments[i].Ptr; }
 
         public static void* GetMaterial(void* doc, void* fragment)
@@ -151,7 +150,7 @@ namespace PelvoTor.Core
         public static void* GetKernel(void* doc) { return doc; }
         public static void* GetSelection(void* doc) { return Get<Doc>(doc).Selection; }
 
-        // Sets the transparency of the selection; with nothing selected, of the current material.
+        // Sets the transparency of the current material (nothing is ever selected here).
         public static void SetTransparency(void* kernel, void* selection, double value)
         {
             void* m = GetCurrentMaterial(kernel);

@@ -38,8 +38,6 @@ namespace PelvoTor.clr
 
         internal LcOwDocument(void* doc) { m_doc = doc; }
 
-        public IntPtr Handle { get { return (IntPtr)m_doc; } }
-
         public bool IsEmpty() { return NativeCore.IsEmpty(m_doc); }
 
         public LcOaPartition GetPartition()
@@ -54,10 +52,6 @@ namespace PelvoTor.clr
         private readonly void* m_partition;
 
         internal LcOaPartition(void* partition) { m_partition = partition; }
-
-        public IntPtr Handle { get { return (IntPtr)m_partition; } }
-
-        public int FragmentCount { get { return NativeCore.GetFragmentCount(m_partition); } }
 
         public LcOaFragment GetFragment(int index) { return new LcOaFragment((IntPtr)NativeCore.GetFragment(m_partition, index)); }
     }

@@ -161,19 +161,18 @@ namespace PelvoTor.Core
                 }
         }
 
-        // Page-out: the registered objects are asked in passes 0 to 9; the observers' status is set while it runs.
+        // Page-out: one pass of the registered objects; the observers' status is set while it runs.
         public static void* NewPageOut(void*[] table) { void* p = NewObject(table); s_page_outs.Add((IntPtr)p); return p; }
         public static void* NewPageOutObserver(void*[] table) { void* p = NewObject(table); s_observers.Add((IntPtr)p); return p; }
         public static int PageOutObjectCount { get { return s_page_outs.Count + s_observers.Count; } }
 
-        public static int PageOut()
+        public static int PageOut(int pass)
         {
             int ran = 0;
             foreach (IntPtr o in s_observers)
                 ((delegate*<void*, int, void>)Fn((void*)o, 0, 1))((void*)o, 1);
             foreach (IntPtr p in s_page_outs)
-                for (int pass = 0; pass < 10; pass++)
-                    ran += ((delegate*<void*, int, int, int, int, void*, int>)Fn((void*)p, 0, 0))((void*)p, 0, 0, 0, pass, null);
+                ran += ((delegate*<void*, int, int, int, int, void*, int>)Fn((void*)p, 0, 0))((void*)p, 0, 0, 0, pass, null);
             foreach (IntPtr o in s_observers)
                 ((delegate*<void*, int, void>)Fn((void*)o, 0, 1))((void*)o, 0);
             return ran;

@@ -56,7 +56,6 @@ namespace PelvoTor.Gui.Interface
 
     public enum AlignH
     {
-        kAlignLeftPane,
-        kAlignRightPane
+        kAlignLeftPane
     }
 }

@@ -38,7 +38,7 @@ namespace PelvoTor.Gui.ToolkitWrappers
 
         public IList<IDockWindow> DockWindows { get { return m_dock_windows; } }
 
-        public string StatusBarText { get { return m_status_text.Text; } set { m_status_text.Text = value; } }
+        public string StatusBarText { get { return m_status_text.Text; } set { m_status_text.Text = value; m_status_text.Refresh(); } }
 
         public Control.ControlCollection StatusControls { get { return m_status.Controls; } }
 
