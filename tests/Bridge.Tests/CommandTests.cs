@@ -11,13 +11,14 @@ public class CommandTests
     class DockWindow : Panel, IDockWindow { }
 
     [Fact]
-    public void RecentFilesCountTheOpenedFile()
+    public void RecentFilesCountTheOpenedFiles()
     {
         GC.KeepAlive(Viewer.Main);
         Viewer.Open();
-        Assert.Equal(Viewer.Sample, MRUFileList.GetMRUFileList().Files[0]);
-        Assert.Equal((uint)MRUFileList.GetMRUFileList().Count, NativeCore.GetRecentFileCount());
-        Assert.True(MruState.FileCount >= 1);
+        Viewer.Open(Viewer.Feet);
+        Assert.Equal(new[] { Viewer.Feet, Viewer.Sample }, MRUFileList.GetMRUFileList().Files);
+        Assert.Equal(2u, NativeCore.GetRecentFileCount());
+        Assert.Equal(2, MruState.FileCount);
     }
 
     [Fact]
@@ -112,20 +113,39 @@ public class CommandTests
     {
         GC.KeepAlive(Viewer.Main);
         Assert.Equal(2, NativeCore.PageOutObjectCount);
-        Assert.Equal(new[] { 0, 1, 0 }, new[] { NativeCore.PageOut(7), NativeCore.PageOut(8), NativeCore.PageOut(9) });
+        Assert.Equal(0, NativeCore.PageOut(7));
+        Finalizable.Drop(100);
+        Assert.Equal(1, NativeCore.PageOut(8));
+        // Pass 8 collects: unreachable objects are finalized before it returns.
+        Assert.True(Finalizable.Finalized > 0);
+        Assert.Equal(0, NativeCore.PageOut(9));
         Assert.Equal(0, NativeCore.GetPageOutStatus());
         NativeCore.ReleasePageOut();
         Assert.Equal(0, NativeCore.PageOutObjectCount);
     }
 
-    [Fact]
-    public void TheCoreRaisesIdleWhenItHasOpenedAModel()
+    class Finalizable
     {
+        public static int Finalized;
+        ~Finalizable() { System.Threading.Interlocked.Increment(ref Finalized); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void Drop(int count)
+        {
+            for (int i = 0; i < count; i++)
+                new Finalizable();
+        }
+    }
+
+    [Fact]
+    public unsafe void TheCoresIdleRequestRunsTheApplicationsIdleHandlers()
+    {
+        GC.KeepAlive(Viewer.Main);
         int idles = 0;
         EventHandler count = (s, e) => idles++;
         Application.Idle += count;
-        Viewer.Open();
+        NativeCore.RaiseIdle(null);
         Application.Idle -= count;
-        Assert.True(idles > 0);
+        Assert.Equal(1, idles);
     }
 }

@@ -20,6 +20,10 @@ public unsafe class DocumentTests
         LcOaUnit.Linear units;
         Assert.True(Bridge.GetPartitionLinearUnitsSafe(out units));
         Assert.Equal(LcOaUnit.Linear.Millimeters, units);
+        Viewer.Open(Viewer.Feet);
+        Assert.Equal(LcOaUnit.Linear.Feet, Bridge.GetPartitionLinearUnits());
+        Assert.True(Bridge.GetPartitionLinearUnitsSafe(out units));
+        Assert.Equal(LcOaUnit.Linear.Feet, units);
     }
 
     [Fact]
@@ -56,6 +60,9 @@ public unsafe class DocumentTests
         Bridge.CurrentTransparency = 0.25;
         Assert.Equal(0.25, Bridge.CurrentTransparency, 5);
         Assert.Equal(0.6, Bridge.CurrentDiffuse[0], 5);
+        Viewer.Open(Viewer.Feet);
+        PelvoTor.clr.LcLVec3f current = Bridge.CurrentDiffuse;
+        Assert.Equal(new[] { 0.9, 0.3, 0.1 }, new[] { current[0], current[1], current[2] }, new Close());
         NativeCore.CloseFile();
         Assert.Equal(0.0, Bridge.CurrentTransparency);
         Assert.Null(Bridge.CurrentDiffuse);

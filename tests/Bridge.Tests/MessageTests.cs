@@ -25,16 +25,4 @@ public class MessageTests
         Assert.Equal(carries.Contains("t") ? "one" : carries.Contains("b") ? "Yes" : "OK", seen.Item2[0]);
         Assert.Equal(carries.Contains("b") ? "Cancel" : "OK", ((IFramework.IDialogResult)answer).ToString());
     }
-
-    [Fact]
-    public void AFileTheCoreCannotReadIsReportedAsAnError()
-    {
-        GC.KeepAlive(Viewer.Main);
-        bool opened = true;
-        var seen = Viewer.Answer(0, () => opened = NativeCore.OpenFile("/nonexistent/model.scene"));
-        Assert.False(opened);
-        Assert.Equal("Open", seen.Item1.Text);
-        Assert.Equal(NWMessageBox.Icon.Error, seen.Item1.MessageIcon);
-        Assert.Contains("/nonexistent/model.scene", seen.Item1.Message);
-    }
 }

@@ -55,6 +55,8 @@ public unsafe class StartupTests
     {
         GC.KeepAlive(Viewer.Main);
         Assert.False(Bridge.IsAutomated());
+        NativeCore.CommandLine = "viewer -Embedding";
+        Assert.True(Bridge.IsAutomated());
         Bridge.OnActivateApp(true);
         Assert.True(NativeCore.IsAppActive);
         Bridge.OnActivateApp(false);

@@ -16,6 +16,8 @@ public class StatusTests
         Assert.True(NativeCore.IsProgressShown);
         Bridge.HideProgress();
         Assert.False(NativeCore.IsProgressShown);
+        // The core shows its splash from its start until the bridge removes it (this test alone does).
+        Assert.True(Bridge.IsSplashScreenDisplayed());
         Bridge.RemoveSplashScreen();
         Assert.False(Bridge.IsSplashScreenDisplayed());
     }

@@ -36,12 +36,15 @@ static class Viewer
 
     public static string Sample { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.scene"); } }
 
-    // Opens the sample scene through the core, as the viewer start does.
-    public static void Open()
+    // A second scene: in feet, its first material red.
+    public static string Feet { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "feet.scene"); } }
+
+    // Opens a scene (the sample unless named) through the core, as the viewer start does.
+    public static void Open(string path = null)
     {
         GC.KeepAlive(Main);
-        if (!NativeCore.OpenFile(Sample))
-            throw new InvalidOperationException("sample not opened");
+        if (!NativeCore.OpenFile(path ?? Sample))
+            throw new InvalidOperationException((path ?? Sample) + " not opened");
     }
 
     // Runs show, answers the message box it opens with the button at index, and returns the box and its button texts.

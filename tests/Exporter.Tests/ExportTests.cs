@@ -79,6 +79,19 @@ namespace Exporter.Tests
             Module1.LiNwcDataDestroy(data);
         }
 
+        private static unsafe void SetFileUnits(string name, int value)
+        {
+            LcNwcData__Handle* data = Module1.LiNwcDataCreate();
+            fixed (char* user = name)
+            {
+                sbyte* internal_name = (sbyte*)Marshal.StringToHGlobalAnsi(name.ToLowerInvariant());
+                Module1.LiNwcDataSetNameEnum(data, user, internal_name, value);
+                Marshal.FreeHGlobal((IntPtr)internal_name);
+            }
+            LiNwcApiSetParameter(StateDictionary.PARAM_FILE_UNITS, data);
+            Module1.LiNwcDataDestroy(data);
+        }
+
         private const string Model = @"
 level 1 Ground
 level 2 Roof
@@ -120,6 +133,26 @@ element 13 View - Plan
             // A level without elements and an element without geometry add nothing.
             Assert.DoesNotContain("Empty", text);
             Assert.DoesNotContain("Plan", text);
+        }
+
+        [Fact]
+        public void The_file_units_option_sets_the_scene_units_and_each_level_groups_scale()
+        {
+            SetFileUnits("Millimeters", 2);
+            string text;
+            Result result;
+            try
+            {
+                text = Export(Model, out result);
+            }
+            finally
+            {
+                SetFileUnits("Meters", 0);
+            }
+            AssertLines(text,
+                "units millimeters",
+                "group \"Ground\" layer",
+                "  transform \"\" 304.8 0 0 0 0 304.8 0 0 0 0 304.8 0 0 0 0 1");
         }
 
         [Fact]
@@ -236,10 +269,13 @@ element 13 View - Plan
 
         private class Canceller : Element
         {
+            public static int Presses;
+
             public bool Press
             {
                 get
                 {
+                    Presses++;
                     var form = Application_OpenForms().Single(f => f is ProgressForm);
                     form.Controls.OfType<Button>().Single().PerformClick();
                     return true;
@@ -253,14 +289,18 @@ element 13 View - Plan
         }
 
         [Fact]
-        public void Cancel_in_the_save_dialog_or_the_progress_form_writes_nothing()
+        public void Cancel_in_the_save_dialog_or_the_progress_form_writes_nothing_and_exports_no_further_element()
         {
             Application application = Open("element 1 Wall - W\nmesh\ntri 0 0 0 1 0 0 0 1 0\nelement 2 Wall - V\nmesh\ntri 0 0 0 1 0 0 0 1 0\n");
             Assert.Equal(Result.Cancelled, Run(application, ""));
             var canceller = new Canceller { Id = new ElementId(3), Name = "C", m_geometry = application.ActiveDocument.Elements[0].get_Geometry(null) };
             application.ActiveDocument.Elements.Insert(0, canceller);
+            // The cancel is seen before the next element: the last one, pressing again, is never exported.
+            application.ActiveDocument.Elements.Add(new Canceller { Id = new ElementId(4), Name = "D", m_geometry = canceller.m_geometry });
+            Canceller.Presses = 0;
             string output = Path.Combine(m_dir, "out.txt");
             Assert.Equal(Result.Cancelled, Run(application, output));
+            Assert.Equal(1, Canceller.Presses);
             Assert.False(File.Exists(output));
             Assert.Empty(Application_OpenForms());
         }

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -196,6 +195,53 @@ namespace Scripter.Tests
         }
 
         [Fact]
+        public void PaneButtons_AddTheirOwnKind_MoveButtonsFollowTheRow()
+        {
+            using (var v = new ViewerHost(true))
+            {
+                ViewerHost.SetModel(true);
+                var s = v.AddScript("S");
+                Button[] events = v.Buttons("Events"), actions = v.Buttons("Actions");
+                string[] eventKinds = { "start", "timer", "key_press", "collision", "hotspot", "variable", "animation" };
+                string[] actionKinds = { "play_animation", "stop_animation", "show_viewpoint", "pause", "send_message", "set_variable", "store_property", "load_model" };
+                // Each pane's add buttons, then move up, move down and delete.
+                Assert.Equal(eventKinds.Length + 3, events.Length);
+                Assert.Equal(actionKinds.Length + 3, actions.Length);
+                for (int i = 0; i < eventKinds.Length; i++) events[i].PerformClick();
+                for (int i = 0; i < actionKinds.Length; i++) actions[i].PerformClick();
+                Assert.Equal(eventKinds, Enumerable.Range(0, s.NumEvents()).Select(i => s.GetEvent(i).Kind));
+                Assert.Equal(actionKinds, Enumerable.Range(0, s.NumActions()).Select(i => s.GetAction(i).Kind));
+
+                // At the first row only move down is offered, at the last only move up; each moves the selected row.
+                v.SelectEvent(0);
+                Application.RaiseIdle(EventArgs.Empty);
+                Assert.Equal(new[] { false, true }, new[] { events[7].Enabled, events[8].Enabled });
+                events[8].PerformClick();
+                Assert.Equal("start", s.GetEvent(1).Kind);
+                v.SelectEvent(6);
+                Application.RaiseIdle(EventArgs.Empty);
+                Assert.Equal(new[] { true, false }, new[] { events[7].Enabled, events[8].Enabled });
+                events[7].PerformClick();
+                Assert.Equal("animation", s.GetEvent(5).Kind);
+                events[9].PerformClick();
+
+                v.ActionsList.SelectedIndex = 0;
+                Application.RaiseIdle(EventArgs.Empty);
+                Assert.Equal(new[] { false, true }, new[] { actions[8].Enabled, actions[9].Enabled });
+                actions[9].PerformClick();
+                Assert.Equal("play_animation", s.GetAction(1).Kind);
+                v.ActionsList.SelectedIndex = 7;
+                Application.RaiseIdle(EventArgs.Empty);
+                Assert.Equal(new[] { true, false }, new[] { actions[8].Enabled, actions[9].Enabled });
+                actions[8].PerformClick();
+                Assert.Equal("load_model", s.GetAction(6).Kind);
+                actions[10].PerformClick();
+                Assert.Equal(6, s.NumEvents());
+                Assert.Equal(7, s.NumActions());
+            }
+        }
+
+        [Fact]
         public void MoveBounds_FirstRowCannotMoveUp_AMovePastTheLastRowIsRefused()
         {
             using (var v = new ViewerHost(true))
@@ -256,14 +302,13 @@ namespace Scripter.Tests
             {
                 var animator = LcOpAnimatorInterface.GetAnimatorInterface();
                 animator.SetDisplay(9);
-                if (PelvoTor.OdViewDll.Bridge.GetRoamerState().IsEmpty())
-                {
-                    Assert.False(v.Enabled("pelvotor.animator.plugin.ToggleScripterEngine"));
-                    string scene = Path.Combine(Path.GetTempPath(), "scripter-test.scene");
-                    File.WriteAllText(scene, "scene\n");
-                    Assert.True(PelvoTor.Core.NativeCore.OpenFile(scene));
-                }
                 const string toggle = "pelvotor.animator.plugin.ToggleScripterEngine";
+                // Without a model the window and the engine's toggle are disabled; a model enables the window.
+                ViewerHost.SetModel(false);
+                Assert.False(v.Dock.Content.Enabled);
+                Assert.False(v.Enabled(toggle));
+                ViewerHost.SetModel(true);
+                Assert.True(v.Dock.Content.Enabled);
                 animator.SetDisplay(0);
                 Assert.False(v.Enabled(toggle));
                 animator.SetDisplay(8);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using PelvoTor.api;
@@ -41,6 +42,19 @@ namespace Scripter.Tests
         public DockWindow Dock { get { return Form.DockWindows.OfType<DockWindow>().Single(); } }
         public static LcOpFolderItem Root { get { return LcAnScriptGUI.Instance().GetRootFolder(); } }
 
+        // Opens a scene in the core's edit document, or closes it; the window follows on the idle pass that comes next.
+        public static void SetModel(bool open)
+        {
+            string scene = Path.Combine(Path.GetTempPath(), "scripter-test.scene");
+            if (open)
+            {
+                File.WriteAllText(scene, "scene\n");
+                PelvoTor.Core.NativeCore.OpenFile(scene);
+            }
+            else PelvoTor.Core.NativeCore.CloseFile();
+            Application.RaiseIdle(EventArgs.Empty);
+        }
+
         public PelvoTor.Gui.Interface.ICommand Command(string id) { return Commands.GetCommand(Prefix + id); }
 
         // The command's state as the manager's update computes it.
@@ -73,6 +87,7 @@ namespace Scripter.Tests
         public ListBox ActionsList { get { return Controls().OfType<ListBox>().Single(l => l.Name == "m_action_list"); } }
         public LcOpSavedItem Selected { get { return ScriptsGrid.Selection; } set { ScriptsGrid.Selection = value; } }
         public Control Editor(string option) { return Controls().FirstOrDefault(c => c.Name == option); }
+        public Button[] Buttons(string pane) { return Controls(Controls().OfType<GroupBox>().Single(g => g.Text == pane)).OfType<Button>().ToArray(); }
 
         // Types a name into the open rename box and presses Enter.
         public void TypeName(string name)

@@ -87,7 +87,7 @@ namespace PelvoTor.Core
 
         // Auto-recover: the core's autosave file, reopened by the next start when it exists.
         public static string AutoSavePath { get { return System.IO.Path.Combine(System.IO.Path.GetTempPath(), "PelvoTor.autosave.scene"); } }
-        public static string CommandLine { get { return TheApp.CommandLine; } }
+        public static string CommandLine { get { return TheApp.CommandLine; } set { TheApp.CommandLine = value; } }
         public static bool CanAutoRecover(void* app) { return Get<App>(app) != null && File.Exists(AutoSavePath); }
         public static void ChangeCommandLineForAutoRecover(void* app) { Get<App>(app).CommandLine = Environment.GetCommandLineArgs()[0] + " \"" + AutoSavePath + "\""; }
 
