@@ -105,7 +105,7 @@ namespace Autodesk.Revit
                             throw new FormatException("unknown item " + w[0]);
                     }
                 }
-                catch (Exception e) when (!(e is FormatException && e.Message.StartsWith(path)))
+                catch (Exception e)
                 {
                     throw new FormatException(path + ":" + lineNo + ": " + e.Message, e);
                 }

@@ -42,7 +42,7 @@ namespace Scripter.Tests
         public DockWindow Dock { get { return Form.DockWindows.OfType<DockWindow>().Single(); } }
         public static LcOpFolderItem Root { get { return LcAnScriptGUI.Instance().GetRootFolder(); } }
 
-        // Opens a scene in the core's edit document, or closes it; the window follows on the idle pass that comes next.
+        // Opens a scene in the core's edit document, or closes it, then runs an idle pass, on which the window follows.
         public static void SetModel(bool open)
         {
             string scene = Path.Combine(Path.GetTempPath(), "scripter-test.scene");

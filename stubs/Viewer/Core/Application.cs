@@ -13,7 +13,7 @@ namespace PelvoTor.Core
             public readonly void* Ptr, DocVec, RecentList;
             public readonly Doc Document = new Doc();
             public readonly List<string> RecentFiles = new List<string>();
-            public bool Splash = true, Active, Started;
+            public bool Splash = true, Active;
             public string CommandLine = string.Join(" ", Environment.GetCommandLineArgs());
             public App() { Ptr = New(this, 16); DocVec = New(this, 16); RecentList = New(this, 16); }
         }
@@ -59,11 +59,10 @@ namespace PelvoTor.Core
         private class Model
         {
             public readonly void* Partition;
-            public readonly string Path;
             public int Units, Triangles;
             public readonly List<Material> Materials = new List<Material>();
             public readonly List<Fragment> Fragments = new List<Fragment>();
-            public Model(string path) { Path = path; Partition = New(this, 16); }
+            public Model() { Partition = New(this, 16); }
         }
 
         private static readonly string[] s_units = { "meters", "centimeters", "millimeters", "feet", "inches", "yards", "kilometers", "miles", "micrometers", "mils", "microinches" };
@@ -177,7 +176,7 @@ namespace PelvoTor.Core
             SetLoadingState(true);
             SetStatusText("Opening " + System.IO.Path.GetFileName(path) + "...");
             ShowProgress();
-            var model = new Model(path);
+            var model = new Model();
             int geometryDepth = -1;
             for (int i = 0; i < lines.Length; i++)
             {

@@ -42,7 +42,7 @@ namespace PelvoTor.Core
                 foreach (IntPtr cb in s_initialise.ToArray())
                     if (!((delegate*<void*, bool>)Fn((void*)cb, 0, round))((void*)cb))
                         return false;
-            return Get<App>(app).Started = true;
+            return true;
         }
 
         public static void* NewInitialiseCallback(void*[] table)

@@ -10,7 +10,7 @@ namespace PelvoTor.Gui
     public enum DialogButtons { OK = 0, OKCancel = 1, AbortRetryIgnore = 2, YesNoCancel = 3, YesNo = 4, RetryCancel = 5 }
 
     // The default button.
-    public enum DialogButtonID { None = 0, Button1 = 1, Button2 = 2, Button3 = 3 }
+    public enum DialogButtonID { None = 0 }
 
     public partial class NWMessageBox : Form
     {

@@ -6,7 +6,7 @@ namespace PelvoTor.Gui.Events
     public enum NWMouseButton
     {
         None, Left, Right, Middle,
-        eNone = None, eLeft = Left, eRight = Right, eMiddle = Middle
+        eRight = Right
     }
 
     public partial class NWMouseArgs : EventArgs

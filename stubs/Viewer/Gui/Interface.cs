@@ -44,7 +44,6 @@ namespace PelvoTor.Gui.Interface
     {
         string HelpID { get; set; }
         string HelpFile { get; set; }
-        void ShowHelp();
     }
 
     public delegate void OverrideHelpHandler(IHelp sender, OverrideHelpArgs args);

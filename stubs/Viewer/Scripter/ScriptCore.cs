@@ -114,11 +114,8 @@ namespace PelvoTor.clr
 
     public partial class LcOpFolderItem : LcOpGroupItem { }
 
-    // Logic of one event line: negation, operator to the next line, brackets.
-    public partial class LcOpBoolLineItem
-    {
-        internal bool Negate; internal string Operator = "And"; internal bool OpenBracket, CloseBracket;
-    }
+    // One event line of a script.
+    public partial class LcOpBoolLineItem { }
 
     // An event or action: its kind, its display title and its data.
     public abstract partial class LcAnScriptStep
