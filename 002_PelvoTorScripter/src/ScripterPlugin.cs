@@ -68,7 +68,10 @@ namespace PelvoTor.Scripter
                // Create the window and layout
                m_scripter_wnd = new ScripterWnd(null);
                if (!m_scripter_wnd.InitializeComposite())
+               {
+                  m_scripter_wnd = null;
                   return null;
+               }
             }
 
             Control control = (LcOpSecurity.Check("animator") ? m_scripter_wnd.Control : null);
@@ -328,6 +331,7 @@ namespace PelvoTor.Scripter
             case "DeactivateScriptItem":       m_scripter_wnd.DeactivateScriptItem();       break;
 
             case "AddEvent_OnStart":           m_scripter_wnd.AddEvent_OnStart();           break;
+            case "AddEvent_OnLoad":            m_scripter_wnd.AddEvent_OnStart();           break;
             case "AddEvent_OnTimer":           m_scripter_wnd.AddEvent_OnTimer();           break;
             case "AddEvent_OnKeyPress":        m_scripter_wnd.AddEvent_OnKeyPress();        break;
             case "AddEvent_OnCollision":       m_scripter_wnd.AddEvent_OnCollision();       break;

@@ -95,10 +95,10 @@ namespace PelvoTor.Scripter
           row[m_column_active].Value = NWCheckState.NWUncheckedNormal;
           break;
         case LcAnScriptGUI.FolderStatus.FolderStatus_Active:
-          row[m_column_active].Value = NWCheckState.NWCheckedNormal;
+          row[m_column_active].Value = NWCheckState.NWCheckedMixed;
           break;
         case LcAnScriptGUI.FolderStatus.FolderStatus_AllActive:
-          row[m_column_active].Value = NWCheckState.NWCheckedMixed;
+          row[m_column_active].Value = NWCheckState.NWCheckedNormal;
           break;
       }
     }

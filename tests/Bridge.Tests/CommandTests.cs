@@ -103,6 +103,10 @@ public class CommandTests
         help.remove(handle);
         help.ShowHelp();
         Assert.Equal("viewer.hlp#topic1", NWHelp.LastShown);
+        help.HelpID = "topic2";
+        help.OverrideHelpEvent += handle;
+        help.ShowHelp();
+        Assert.Equal("viewer.hlp#topic1", NWHelp.LastShown);
         MFCHelp.IgnoreHelpRequest = true;
         NativeCore.ResetHelpRequest();
         Assert.False(MFCHelp.IgnoreHelpRequest);

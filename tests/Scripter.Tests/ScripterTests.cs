@@ -72,7 +72,7 @@ namespace Scripter.Tests
                 Assert.Equal(CheckState.Unchecked, v.ScriptsView.Rows[0].Cells[2].Value);
                 // The active check column: a click on the unchecked cell activates the script.
                 Raise(v.ScriptsView, "OnCellContentClick", new DataGridViewCellEventArgs(2, 0));
-                Assert.Equal(LcAnScriptGUI.FolderStatus.FolderStatus_Active, LcAnScriptGUI.Instance().IsItemActive(a));
+                Assert.Equal(LcAnScriptGUI.FolderStatus.FolderStatus_AllActive, LcAnScriptGUI.Instance().IsItemActive(a));
                 Assert.Equal(CheckState.Checked, v.ScriptsView.Rows[0].Cells[2].Value);
 
                 Raise(v.ScriptsView, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
@@ -119,13 +119,14 @@ namespace Scripter.Tests
             using (var v = new ViewerHost(true))
             {
                 var s = v.AddScript("S");
-                string[] kinds = { "OnStart", "OnTimer", "OnKeyPress", "OnCollision", "OnHotspot", "OnVariable", "OnAnimation", "OnScript" };
+                string[] kinds = { "OnStart", "OnTimer", "OnKeyPress", "OnCollision", "OnHotspot", "OnVariable", "OnAnimation", "OnScript", "OnLoad" };
                 foreach (string kind in kinds)
                 {
                     Assert.True(v.Run("AddEvent_" + kind));
                     Assert.Equal(s.NumEvents() - 1, v.SelectedEvent);
                 }
-                Assert.Equal(8, s.NumEvents());
+                Assert.Equal(9, s.NumEvents());
+                Assert.Equal("On Start", s.GetEvent(8).GetLocalisedName());
                 Assert.Equal("On Timer (1)", v.EventsView.Rows[1].Cells[0].Value);
 
                 v.SelectEvent(1);
@@ -138,7 +139,7 @@ namespace Scripter.Tests
 
                 v.SelectEvent(2);
                 Assert.True(v.Run("DeleteEvent"));
-                Assert.Equal(7, s.NumEvents());
+                Assert.Equal(8, s.NumEvents());
                 Assert.Equal("On Collision", s.GetEvent(2).GetLocalisedName().Substring(0, 12));
                 Assert.Equal(1, v.SelectedEvent);
             }
@@ -361,13 +362,15 @@ namespace Scripter.Tests
                 var f = v.Selected;
                 var a = v.AddScript("a");
                 v.AddScript("b");
-                LcAnScriptGUI.Instance().ChangeActiveStatus(false, a, false);
+                LcAnScriptGUI.Instance().ChangeActiveStatus(true, a, false);
+                Assert.Equal(CheckState.Indeterminate, v.ScriptsView.Rows[1].Cells[2].Value);
                 v.Selected = f;
                 Assert.True(v.Enabled("ActivateScriptItem"));
                 Assert.False(v.Enabled("DeactivateScriptItem"));
                 Assert.All(add, id => Assert.False(v.Enabled(id)));
                 Assert.True(v.Run("ActivateScriptItem"));
-                Assert.Equal(LcAnScriptGUI.FolderStatus.FolderStatus_Active, LcAnScriptGUI.Instance().IsItemActive(f));
+                Assert.Equal(LcAnScriptGUI.FolderStatus.FolderStatus_AllActive, LcAnScriptGUI.Instance().IsItemActive(f));
+                Assert.Equal(CheckState.Checked, v.ScriptsView.Rows[1].Cells[2].Value);
             }
         }
     }

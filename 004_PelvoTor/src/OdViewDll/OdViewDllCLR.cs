@@ -502,13 +502,17 @@ namespace PelvoTor.OdViewDll
 			m_helpfile = ms_default_helpfile;
 		}
 
-		public virtual event PelvoTor.Gui.Interface.OverrideHelpHandler OverrideHelpEvent;
+		public virtual event PelvoTor.Gui.Interface.OverrideHelpHandler OverrideHelpEvent
+		{
+			add { AddOverrideHelpHandler(value); }
+			remove { this.remove(value); }
+		}
 
 		protected virtual void raise_OverrideHelpEvent(PelvoTor.Gui.Interface.IHelp value0, PelvoTor.Gui.Interface.OverrideHelpArgs value1)
 		{
-			// The event is copied to a local before the null check, so a handler removed
+			// The handler list is copied to a local before the null check, so a handler removed
 			// concurrently cannot cause a null call.
-			PelvoTor.Gui.Interface.OverrideHelpHandler handler = OverrideHelpEvent;
+			PelvoTor.Gui.Interface.OverrideHelpHandler handler = m_override_handlers;
 			if (handler != null)
 				handler(value0, value1);
 		}
@@ -531,8 +535,7 @@ namespace PelvoTor.OdViewDll
 
 		public virtual void ShowHelp()
 		{
-			// Only handlers added through AddOverrideHelpHandler run here. OverrideHelpEvent is
-			// not raised by ShowHelp.
+			// Handlers added through AddOverrideHelpHandler or OverrideHelpEvent run here.
 			PelvoTor.Gui.Interface.OverrideHelpArgs args = new PelvoTor.Gui.Interface.OverrideHelpArgs();
 			PelvoTor.Gui.Interface.OverrideHelpHandler handlers = m_override_handlers;
 			if (handlers != null)

@@ -75,8 +75,8 @@ namespace PelvoTor.OdViewDll
         public void ForcePaint()
         {
             // Paints outside a paint event; this creates the handle if the control has none yet.
-            Graphics graphics = Graphics.FromHwnd(this.Handle);
-            DoPaint(graphics);
+            using (Graphics graphics = Graphics.FromHwnd(this.Handle))
+                DoPaint(graphics);
         }
 
         public static int BarFactor()

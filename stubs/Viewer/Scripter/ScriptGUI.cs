@@ -6,7 +6,7 @@ namespace PelvoTor.clr
 {
     public partial class LcAnScriptGUI
     {
-        public enum FolderStatus { FolderStatus_NotActive, FolderStatus_Active, FolderStatus_AllActive, FS_Mixed = FolderStatus_AllActive }
+        public enum FolderStatus { FolderStatus_NotActive, FolderStatus_Active, FolderStatus_AllActive, FS_Mixed = FolderStatus_Active }
 
         static readonly LcAnScriptGUI s_instance = new LcAnScriptGUI();
         public static LcAnScriptGUI Instance() { return s_instance; }
@@ -108,7 +108,7 @@ namespace PelvoTor.clr
             int on = 0, off = 0;
             foreach (var s in Scripts(item)) { if (s.Active) on++; else off++; }
             if (on > 0 && off > 0) return FolderStatus.FS_Mixed;
-            return on > 0 ? FolderStatus.FolderStatus_Active : FolderStatus.FolderStatus_NotActive;
+            return on > 0 ? FolderStatus.FolderStatus_AllActive : FolderStatus.FolderStatus_NotActive;
         }
 
         bool AddEvent(bool notify, LcOpSavedItem item, string kind)
