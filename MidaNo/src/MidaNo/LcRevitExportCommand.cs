@@ -25,8 +25,8 @@ namespace MidaNo {
     /// <summary>
     /// Resources are released only on explicit disposal; a false argument does nothing here.
     /// </summary>
-    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool b) {
-      if (b) {
+    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
+      if (disposing) {
         this.ReleaseResources();
       }
     }

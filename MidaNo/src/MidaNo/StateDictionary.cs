@@ -159,8 +159,8 @@ namespace MidaNo {
     /// <summary>
     /// True means an explicit Dispose call; false means the finalizer is running.
     /// </summary>
-    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool b) {
-      if (b) {
+    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
+      if (disposing) {
         this.ReleaseNative();
       }
       else {
@@ -222,8 +222,8 @@ namespace MidaNo {
         return this.data;
       }
     }
-    protected virtual unsafe void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool b) {
-      if (b) {
+    protected virtual unsafe void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
+      if (disposing) {
         global::LcNwcPropertyAttribute* obj;
         global::LcNwcPropertyAttribute* native = this.data;
         if (native != null) {
