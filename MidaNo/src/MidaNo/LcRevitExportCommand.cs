@@ -32,7 +32,7 @@ namespace MidaNo {
     }
     public void Dispose() {
       this.Dispose(true);
-      global::System.GC.SuppressFinalize((object)this);
+      global::System.GC.SuppressFinalize(this);
     }
   }
   /// <summary>

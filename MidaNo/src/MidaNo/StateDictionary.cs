@@ -169,7 +169,7 @@ namespace MidaNo {
     }
     public void Dispose() {
       this.Dispose(true);
-      global::System.GC.SuppressFinalize((object)this);
+      global::System.GC.SuppressFinalize(this);
     }
   }
   /// <summary>
@@ -238,7 +238,7 @@ namespace MidaNo {
     }
     public void Dispose() {
       this.Dispose(true);
-      global::System.GC.SuppressFinalize((object)this);
+      global::System.GC.SuppressFinalize(this);
     }
   }
   /// <summary>
@@ -278,30 +278,30 @@ namespace MidaNo {
       for (int index = 0; index != count; index++) {
         global::System.Reflection.PropertyInfo propertyInfo = properties[index];
         global::System.Reflection.MethodInfo methodInfo = propertyInfo.GetGetMethod();
-        global::System.Reflection.ParameterInfo[] array = ((object)methodInfo == null) ? null : methodInfo.GetParameters();
+        global::System.Reflection.ParameterInfo[] array = (methodInfo == null) ? null : methodInfo.GetParameters();
         // Only public, non-static, non-abstract getters are kept, because each one is invoked on
         // an element instance.
-        if ((object)methodInfo != null && !methodInfo.IsStatic && methodInfo.IsPublic && !methodInfo.IsAbstract) {
+        if (methodInfo != null && !methodInfo.IsStatic && methodInfo.IsPublic && !methodInfo.IsAbstract) {
           // Indexers have parameters and are skipped because they cannot be read without
           // arguments.
           if (array == null || array.Length == 0) {
             global::LtNwcDataType__tag tag = global::LtNwcDataType__tag.LI_NWC_DATA_NONE;
             global::System.Type propertyType = propertyInfo.PropertyType;
-            if ((object)propertyType == typeof(bool)) {
+            if (propertyType == typeof(bool)) {
               tag = global::LtNwcDataType__tag.LI_NWC_DATA_BOOL;
             }
-            else if ((object)propertyType == typeof(int)) {
+            else if (propertyType == typeof(int)) {
               tag = global::LtNwcDataType__tag.LI_NWC_DATA_INT32;
             }
-            else if ((object)propertyType == typeof(double)) {
+            else if (propertyType == typeof(double)) {
               tag = global::LtNwcDataType__tag.LI_NWC_DATA_DOUBLE;
             }
-            else if ((object)propertyType == typeof(string)) {
+            else if (propertyType == typeof(string)) {
               tag = global::LtNwcDataType__tag.LI_NWC_DATA_WSTRING;
             }
             else if (!propertyType.IsClass) {
               global::System.Type baseType = propertyType.BaseType;
-              if ((object)baseType == null || (object)baseType != (object)typeof(global::System.Enum)) {
+              if (baseType == null || baseType != typeof(global::System.Enum)) {
                 continue;
               }
               tag = global::LtNwcDataType__tag.LI_NWC_DATA_ENUM;
