@@ -259,32 +259,32 @@ namespace MidaNo {
     /// Keys on the runtime type of the argument, not on a declared type. A null argument throws
     /// here.
     /// </summary>
-    public global::System.Collections.Generic.List<MidaNo.Field> GetFields(object type) {
+    public global::System.Collections.Generic.List<MidaNo.Field> GetFields(object instance) {
       global::System.Collections.Generic.List<MidaNo.Field> list = null;
-      global::System.Type type2 = type.GetType();
-      if (!this.m_cache.TryGetValue(type2, out list)) {
+      global::System.Type type = instance.GetType();
+      if (!this.m_cache.TryGetValue(type, out list)) {
         list = new global::System.Collections.Generic.List<MidaNo.Field>();
         // The list is cached before it is filled. A type with no usable properties therefore keeps
         // an empty list and is not scanned again.
-        this.m_cache.Add(type2, list);
-        this.GetFieldsI(type2, list);
+        this.m_cache.Add(type, list);
+        this.AddFields(type, list);
       }
       return list;
     }
-    private void GetFieldsI(global::System.Type type, global::System.Collections.Generic.List<MidaNo.Field> into) {
+    private void AddFields(global::System.Type type, global::System.Collections.Generic.List<MidaNo.Field> into) {
       // Only public properties are returned, including inherited ones.
       global::System.Reflection.PropertyInfo[] properties = type.GetProperties();
       int count = ((properties != null) ? properties.Length : 0);
       for (int index = 0; index != count; index++) {
         global::System.Reflection.PropertyInfo propertyInfo = properties[index];
         global::System.Reflection.MethodInfo methodInfo = propertyInfo.GetGetMethod();
-        global::System.Reflection.ParameterInfo[] array = (methodInfo == null) ? null : methodInfo.GetParameters();
+        global::System.Reflection.ParameterInfo[] parameters = (methodInfo == null) ? null : methodInfo.GetParameters();
         // Only public, non-static, non-abstract getters are kept, because each one is invoked on
         // an element instance.
         if (methodInfo != null && !methodInfo.IsStatic && methodInfo.IsPublic && !methodInfo.IsAbstract) {
           // Indexers have parameters and are skipped because they cannot be read without
           // arguments.
-          if (array == null || array.Length == 0) {
+          if (parameters == null || parameters.Length == 0) {
             global::LtNwcDataType__tag tag = global::LtNwcDataType__tag.LI_NWC_DATA_NONE;
             global::System.Type propertyType = propertyInfo.PropertyType;
             if (propertyType == typeof(bool)) {
