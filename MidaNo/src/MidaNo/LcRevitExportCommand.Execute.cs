@@ -217,7 +217,7 @@ namespace MidaNo {
         fixed (char* name = "Element") {
           global::Module1.SetName((global::LcNwcAttribute*)attribute.Attribute, name);
         }
-        foreach (global::MidaNo.Field field in states.GetFeildsProperties.GetFields(element)) {
+        foreach (global::MidaNo.Field field in states.GetFieldsProperties.GetFields(element)) {
           object value = field.m_method.Invoke(element, null);
           if (field.m_type == global::LtNwcDataType__tag.LI_NWC_DATA_NONE || value == null) {
             continue;

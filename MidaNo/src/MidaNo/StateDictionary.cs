@@ -118,7 +118,7 @@ namespace MidaNo {
         return this.m_extract_section;
       }
     }
-    public FieldsProperties GetFeildsProperties {
+    public FieldsProperties GetFieldsProperties {
       get {
         return this.m_fields_properties;
       }
