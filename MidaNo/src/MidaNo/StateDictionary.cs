@@ -184,13 +184,9 @@ namespace MidaNo {
       // Stays true until creation succeeds, so the finally block frees the holder if
       // LiNwcPropertyAttributeCreate throws.
       bool release = true;
-      global::LcNwcPropertyAttribute* obj;
       try {
         if (native != null) {
           *(global::LcNwcAttribute__Handle**)native = (global::LcNwcAttribute__Handle*)global::Module1.LiNwcPropertyAttributeCreate();
-          obj = native;
-        } else {
-          obj = null;
         }
         release = false;
       }
@@ -199,7 +195,7 @@ namespace MidaNo {
           global::Module1.delete((void*)native);
         }
       }
-      this.data = obj;
+      this.data = native;
     }
     ~PropertyAttribute() {
       this.Dispose(false);
@@ -209,12 +205,10 @@ namespace MidaNo {
     /// memory.
     /// </summary>
     private unsafe void FreeNative() {
-      global::LcNwcPropertyAttribute* obj;
       global::LcNwcPropertyAttribute* native = this.data;
       if (native != null) {
-        obj = native;
-        global::Module1.LiNwcAttributeDestroy(*(global::LcNwcAttribute__Handle**)obj);
-        global::Module1.delete((void*)obj);
+        global::Module1.LiNwcAttributeDestroy(*(global::LcNwcAttribute__Handle**)native);
+        global::Module1.delete((void*)native);
       }
     }
     public unsafe global::LcNwcPropertyAttribute* Attribute {
@@ -224,12 +218,10 @@ namespace MidaNo {
     }
     protected virtual unsafe void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
       if (disposing) {
-        global::LcNwcPropertyAttribute* obj;
         global::LcNwcPropertyAttribute* native = this.data;
         if (native != null) {
-          obj = native;
-          global::Module1.Destruct(obj);
-          global::Module1.delete((void*)obj);
+          global::Module1.Destruct(native);
+          global::Module1.delete((void*)native);
         }
       }
       else {
