@@ -103,11 +103,11 @@ internal partial class Module1
     /// <summary>
     /// A geometry element: each of its objects in turn.
     /// </summary>
-    internal unsafe static void acy(MidaNo.GroupTree* b, Autodesk.Revit.Geometry.Element element, MidaNo.StateDictionary states)
+    internal unsafe static void AddGeometryElement(MidaNo.GroupTree* tree, Autodesk.Revit.Geometry.Element element, MidaNo.StateDictionary states)
     {
         foreach (Autodesk.Revit.Geometry.GeometryObject geometryObject in element.Objects)
         {
-            AddGeometry(b, geometryObject, states);
+            AddGeometry(tree, geometryObject, states);
         }
     }
 
@@ -115,18 +115,18 @@ internal partial class Module1
     /// A solid: one geometry node per face, with the face's material. A solid without faces adds
     /// nothing.
     /// </summary>
-    internal unsafe static void acu(MidaNo.GroupTree* b, Autodesk.Revit.Geometry.Solid solid, MidaNo.StateDictionary states)
+    internal unsafe static void AddSolid(MidaNo.GroupTree* tree, Autodesk.Revit.Geometry.Solid solid, MidaNo.StateDictionary states)
     {
         foreach (Autodesk.Revit.Geometry.Face face in solid.Faces)
         {
-            AddMeshNode(b, face.Triangulate(), states.GetMaterial(face.MaterialElement));
+            AddMeshNode(tree, face.Triangulate(), states.GetMaterial(face.MaterialElement));
         }
     }
 
     /// <summary>
     /// A curve: its tessellated points streamed as a line strip.
     /// </summary>
-    internal unsafe static void acw(MidaNo.GroupTree* b, Autodesk.Revit.Geometry.Curve curve, MidaNo.StateDictionary states)
+    internal unsafe static void AddCurve(MidaNo.GroupTree* tree, Autodesk.Revit.Geometry.Curve curve, MidaNo.StateDictionary states)
     {
         MidaNo.NwGeom geom;
         LcNwcGeometry* geometry = AsGeometry(&geom);
@@ -139,7 +139,7 @@ internal partial class Module1
         }
         LiNwcGeometryStreamEnd(stream);
         LiNwcGeometryCloseStream(*(LcNwcGeometry__Handle**)geometry, stream);
-        AddNode(b, *(LcNwcNode__Handle**)geometry);
+        AddNode(tree, *(LcNwcNode__Handle**)geometry);
         Destruct(geometry);
     }
 
@@ -147,7 +147,7 @@ internal partial class Module1
     /// An instance: an insert group carrying the instance's affine transform (flagged as reversing
     /// when its determinant is negative, i.e. mirrored), holding the symbol's geometry.
     /// </summary>
-    internal unsafe static void acx(MidaNo.GroupTree* b, Autodesk.Revit.Geometry.Instance instance, MidaNo.StateDictionary states)
+    internal unsafe static void AddInstance(MidaNo.GroupTree* tree, Autodesk.Revit.Geometry.Instance instance, MidaNo.StateDictionary states)
     {
         Autodesk.Revit.Geometry.Transform t = instance.Transform;
         // Rows are the images of the x, y and z axes and the origin: p' = p * matrix.
@@ -167,8 +167,8 @@ internal partial class Module1
             CreateAffine(&transform, matrix, determinant < 0.0 ? 1 : 0);
             LiNwcNodeAddAttribute(GetNode(insert), *(LcNwcAttribute__Handle**)&transform);
             Destruct(&transform);
-            acy(insert, instance.SymbolGeometry, states);
-            AddNode(b, GetNode(insert));
+            AddGeometryElement(insert, instance.SymbolGeometry, states);
+            AddNode(tree, GetNode(insert));
         }
         finally
         {
@@ -179,29 +179,29 @@ internal partial class Module1
     /// <summary>
     /// A mesh: one geometry node streamed through StreamMesh.
     /// </summary>
-    internal unsafe static void act(MidaNo.GroupTree* b, Autodesk.Revit.Geometry.Mesh mesh, MidaNo.StateDictionary states)
+    internal unsafe static void AddMesh(MidaNo.GroupTree* tree, Autodesk.Revit.Geometry.Mesh mesh, MidaNo.StateDictionary states)
     {
-        AddMeshNode(b, mesh, null);
+        AddMeshNode(tree, mesh, null);
     }
 
     /// <summary>
     /// Streams the mesh into a new geometry node, gives it the material (if any) and adds it to
     /// the tree.
     /// </summary>
-    internal unsafe static void AddMeshNode(MidaNo.GroupTree* b, Autodesk.Revit.Geometry.Mesh mesh, LcNwcMaterial* material)
+    internal unsafe static void AddMeshNode(MidaNo.GroupTree* tree, Autodesk.Revit.Geometry.Mesh mesh, LcNwcMaterial* material)
     {
         MidaNo.NwGeom geom;
         LcNwcGeometry* geometry = AsGeometry(&geom);
         *(LcNwcGeometry__Handle**)geometry = LiNwcGeometryCreate();
         LcNwcGeometryStream stream;
         *(LcNwcGeomStream__Handle**)&stream = LiNwcGeometryOpenStream(*(LcNwcGeometry__Handle**)geometry);
-        StreamMesh(b, mesh, &stream);
+        StreamMesh(tree, mesh, &stream);
         LiNwcGeometryCloseStream(*(LcNwcGeometry__Handle**)geometry, *(LcNwcGeomStream__Handle**)&stream);
         if (material != null)
         {
             LiNwcNodeAddAttribute(*(LcNwcNode__Handle**)geometry, *(LcNwcAttribute__Handle**)material);
         }
-        AddNode(b, *(LcNwcNode__Handle**)geometry);
+        AddNode(tree, *(LcNwcNode__Handle**)geometry);
         Destruct(geometry);
     }
 }

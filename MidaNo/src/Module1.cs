@@ -1174,40 +1174,40 @@ internal partial class Module1
     /// The checks run in this order: Element, Solid, Curve, Instance, Mesh. The first type that
     /// matches decides the handler.
     /// </summary>
-    internal unsafe static void AddGeometry(MidaNo.GroupTree* b, Autodesk.Revit.Geometry.GeometryObject pGeom, MidaNo.StateDictionary states)
+    internal unsafe static void AddGeometry(MidaNo.GroupTree* tree, Autodesk.Revit.Geometry.GeometryObject pGeom, MidaNo.StateDictionary states)
     {
         Autodesk.Revit.Geometry.Element element = pGeom as Autodesk.Revit.Geometry.Element;
         if (element != null)
         {
-            acy(b, element, states);
+            AddGeometryElement(tree, element, states);
         }
         else
         {
             Autodesk.Revit.Geometry.Solid solid = pGeom as Autodesk.Revit.Geometry.Solid;
             if (solid != null)
             {
-                acu(b, solid, states);
+                AddSolid(tree, solid, states);
             }
             else
             {
                 Autodesk.Revit.Geometry.Curve curve = pGeom as Autodesk.Revit.Geometry.Curve;
                 if (curve != null)
                 {
-                    acw(b, curve, states);
+                    AddCurve(tree, curve, states);
                 }
                 else
                 {
                     Autodesk.Revit.Geometry.Instance instance = pGeom as Autodesk.Revit.Geometry.Instance;
                     if (instance != null)
                     {
-                        acx(b, instance, states);
+                        AddInstance(tree, instance, states);
                     }
                     else
                     {
                         Autodesk.Revit.Geometry.Mesh mesh = pGeom as Autodesk.Revit.Geometry.Mesh;
                         if (mesh != null)
                         {
-                            act(b, mesh, states);
+                            AddMesh(tree, mesh, states);
                         }
                         else if (pGeom != null)
                         {
