@@ -89,13 +89,13 @@ internal partial class Module1
     /// <summary>
     /// Releases the tree's reference to its group.
     /// </summary>
-    internal unsafe static void ack(MidaNo.GroupTree* tree)
+    internal unsafe static void ReleaseGroup(MidaNo.GroupTree* tree)
     {
         Destruct(&tree->m_group);
         *(LcNwcGroup__Handle**)&tree->m_group = null;
     }
 
-    internal unsafe static void ain(MidaNo.NwProperties.NamedData* destination, MidaNo.NwProperties.NamedData* source)
+    internal unsafe static void CopyNamedData(MidaNo.NwProperties.NamedData* destination, MidaNo.NwProperties.NamedData* source)
     {
         *(LcNwcData__Handle**)&destination->m_data = LiNwcDataCreateCopy(*(LcNwcData__Handle**)&source->m_data);
     }

@@ -1296,9 +1296,9 @@ internal partial class Module1
         MidaNo.GroupTree* tree = *(MidaNo.GroupTree**)b;
         if (tree != null)
         {
-            // ack tears down the tree's contents before its memory is freed, and the order must
+            // ReleaseGroup tears down the tree's contents before its memory is freed, and the order must
             // stay this way.
-            ack(tree);
+            ReleaseGroup(tree);
             delete((void*)tree);
         }
     }
@@ -1603,13 +1603,13 @@ internal partial class Module1
         void* pointer = (void*)_Ptr;
         MidaNo.NwProperties.NamedData* target = _Ptr;
         bool flag = false;
-        // ain copies _Val into the slot. If it throws, the flag stays false and the slot goes to
+        // CopyNamedData copies _Val into the slot. If it throws, the flag stays false and the slot goes to
         // the no-op delete.
         try
         {
             if (_Ptr != null)
             {
-                ain(_Ptr, _Val);
+                CopyNamedData(_Ptr, _Val);
             }
             flag = true;
         }

@@ -13,8 +13,8 @@ internal enum eExtractSection {
 }
 namespace MidaNo {
   /// <summary>
-  /// One group of the scene being built, with the number of nodes added to it. ack releases the
-  /// group; the caller frees the tree's memory afterwards.
+  /// One group of the scene being built, with the number of nodes added to it. ReleaseGroup
+  /// releases the group; the caller frees the tree's memory afterwards.
   /// </summary>
   [global::System.Runtime.CompilerServices.NativeCppClass]
   internal struct GroupTree {

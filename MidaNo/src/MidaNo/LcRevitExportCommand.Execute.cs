@@ -284,7 +284,7 @@ namespace MidaNo {
         this.m_level_to_group = null;
       }
       if (this.m_no_layer != null) {
-        global::Module1.ack(this.m_no_layer);
+        global::Module1.ReleaseGroup(this.m_no_layer);
         global::Module1.delete((void*)this.m_no_layer);
         this.m_no_layer = null;
       }
