@@ -1249,18 +1249,18 @@ internal partial class Module1
         return b;
     }
 
-    internal unsafe static void StreamMesh(MidaNo.GroupTree* b, Autodesk.Revit.Geometry.Mesh pInstance, LcNwcGeometryStream* stream)
+    internal unsafe static void StreamMesh(MidaNo.GroupTree* tree, Autodesk.Revit.Geometry.Mesh mesh, LcNwcGeometryStream* stream)
     {
         // The stream is opened with flags 0 and closed by LiNwcGeometryStreamEnd, so every
         // triangle vertex call must come between Begin and End.
         LiNwcGeometryStreamBegin(*(LcNwcGeomStream__Handle**)stream, 0u);
-        int triangleCount = pInstance.NumTriangles;
+        int triangleCount = mesh.NumTriangles;
         // Each triangle sends exactly three vertices, in index order 0, 1, 2. For example, a mesh
         // of 2 triangles makes 6 vertex calls. A mesh with 0 triangles still emits a Begin and End
         // pair with no vertices.
         for (int triangleIndex = 0; triangleIndex < triangleCount; triangleIndex++)
         {
-            Autodesk.Revit.Geometry.MeshTriangle triangle = pInstance.get_Triangle(triangleIndex);
+            Autodesk.Revit.Geometry.MeshTriangle triangle = mesh.get_Triangle(triangleIndex);
             for (int vertexIndex = 0; vertexIndex < 3; vertexIndex++)
             {
                 Autodesk.Revit.Geometry.XYZ vertex = triangle.get_Vertex(vertexIndex);
