@@ -13,7 +13,7 @@ internal partial class Module1
     internal static bool zh;
     internal static bool zk;
     internal static bool zo;
-    internal static int zl;
+    internal static int appDomainCount;
 
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]

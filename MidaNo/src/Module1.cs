@@ -1887,9 +1887,9 @@ internal partial class Module1
         // does nothing, so the exit callbacks never run twice for one domain.
         if (domainInitialized != 0 && Interlocked.Exchange(ref uninitializing, 1) == 0)
         {
-            // zl counts the domains that have registered. Only the unload that drops it to zero
+            // appDomainCount counts the domains that have registered. Only the unload that drops it to zero
             // runs aqw, so process-wide teardown happens exactly once, after the last domain.
-            bool lastAppDomainUnloaded = Interlocked.Decrement(ref zl) == 0;
+            bool lastAppDomainUnloaded = Interlocked.Decrement(ref appDomainCount) == 0;
             // The per-domain exit callbacks run before the process-wide step, so domain-level
             // cleanup still sees process state intact.
             _app_exit_callback();
@@ -1908,7 +1908,7 @@ internal partial class Module1
         {
             // This mirrors OnDomainUnload. The decrement decides whether this failing domain was
             // the last one, and only then does aqw run.
-            bool lastAppDomainUnloaded = Interlocked.Decrement(ref zl) == 0;
+            bool lastAppDomainUnloaded = Interlocked.Decrement(ref appDomainCount) == 0;
             OnApplicationExit();
             if (lastAppDomainUnloaded)
             {
@@ -1946,8 +1946,8 @@ internal partial class Module1
             {
                 // The increment and the registered flag sit together in the finally block of a
                 // constrained region, so a thread abort cannot separate them. CleanupOnFailure
-                // then decrements zl exactly when it was incremented.
-                Interlocked.Increment(ref zl);
+                // then decrements appDomainCount exactly when it was incremented.
+                Interlocked.Increment(ref appDomainCount);
                 registered = true;
             }
             // aqt runs only after registration, so a failure inside it always goes through
