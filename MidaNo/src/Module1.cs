@@ -1322,10 +1322,10 @@ internal partial class Module1
     {
         void* pointer = (void*)_Ptr;
         LcNwcNode* target = _Ptr;
-        // flag is set only after construction succeeds. If LiNwcNodeCreateRef throws, the finally
+        // constructed is set only after construction succeeds. If LiNwcNodeCreateRef throws, the finally
         // block passes the slot to the two-argument delete, which has an empty body, so the
         // storage stays owned by the container.
-        bool flag = false;
+        bool constructed = false;
         try
         {
             // A null slot constructs nothing but still counts as success.
@@ -1334,11 +1334,11 @@ internal partial class Module1
                 LcNwcNode__Handle* handle = *(LcNwcNode__Handle**)_Val;
                 *(LcNwcNode__Handle**)_Ptr = LiNwcNodeCreateRef(handle);
             }
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
                 delete((void*)target, pointer);
             }
@@ -1351,7 +1351,7 @@ internal partial class Module1
         LcNwcPropertyAttribute* target = _Ptr;
         // Same pattern as the node element: the slot takes a new reference to _Val's handle, and a
         // throw leaves the storage with the container.
-        bool flag = false;
+        bool constructed = false;
         try
         {
             if (_Ptr != null)
@@ -1359,11 +1359,11 @@ internal partial class Module1
                 LcNwcAttribute__Handle* handle = *(LcNwcAttribute__Handle**)_Val;
                 *(LcNwcAttribute__Handle**)_Ptr = LiNwcAttributeCreateRef(handle);
             }
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
                 delete((void*)target, pointer);
             }
@@ -1602,7 +1602,7 @@ internal partial class Module1
     {
         void* pointer = (void*)_Ptr;
         MidaNo.NwProperties.NamedData* target = _Ptr;
-        bool flag = false;
+        bool constructed = false;
         // CopyNamedData copies _Val into the slot. If it throws, the flag stays false and the slot goes to
         // the no-op delete.
         try
@@ -1611,11 +1611,11 @@ internal partial class Module1
             {
                 CopyNamedData(_Ptr, _Val);
             }
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
                 delete((void*)target, pointer);
             }
