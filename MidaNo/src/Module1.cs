@@ -1448,19 +1448,19 @@ internal partial class Module1
         return b;
     }
 
-    internal unsafe static void SetComposite(LcNwcGroup* d, int b)
+    internal unsafe static void SetComposite(LcNwcGroup* group, int on)
     {
-        LiNwcGroupSetComposite(*(LcNwcGroup__Handle**)d, b);
+        LiNwcGroupSetComposite(*(LcNwcGroup__Handle**)group, on);
     }
 
-    internal unsafe static void SetInsert(LcNwcGroup* d, int b)
+    internal unsafe static void SetInsert(LcNwcGroup* group, int on)
     {
-        LiNwcGroupSetInsert(*(LcNwcGroup__Handle**)d, b);
+        LiNwcGroupSetInsert(*(LcNwcGroup__Handle**)group, on);
     }
 
-    internal unsafe static void SetLayer(LcNwcGroup* d, int b)
+    internal unsafe static void SetLayer(LcNwcGroup* group, int on)
     {
-        LiNwcGroupSetLayer(*(LcNwcGroup__Handle**)d, b);
+        LiNwcGroupSetLayer(*(LcNwcGroup__Handle**)group, on);
     }
 
     internal unsafe static int GetSize(LcNwcPropertyAttribute* b)
@@ -1764,24 +1764,24 @@ internal partial class Module1
         return LiNwcDataGetBoolean(*(LcNwcData__Handle**)b);
     }
 
-    internal unsafe static void SetTransparency(LcNwcMaterial* b, double t)
+    internal unsafe static void SetTransparency(LcNwcMaterial* b, double transparency)
     {
-        LiNwcMaterialSetTransparency(*(LcNwcMaterial__Handle**)b, t);
+        LiNwcMaterialSetTransparency(*(LcNwcMaterial__Handle**)b, transparency);
     }
 
-    internal unsafe static void SetShininess(LcNwcMaterial* b, double t)
+    internal unsafe static void SetShininess(LcNwcMaterial* b, double shininess)
     {
-        LiNwcMaterialSetShininess(*(LcNwcMaterial__Handle**)b, t);
+        LiNwcMaterialSetShininess(*(LcNwcMaterial__Handle**)b, shininess);
     }
 
-    internal unsafe static void SetDiffuseColor(LcNwcMaterial* d, double r, double g, double b)
+    internal unsafe static void SetDiffuseColor(LcNwcMaterial* material, double r, double g, double b)
     {
-        LiNwcMaterialSetDiffuseColor(*(LcNwcMaterial__Handle**)d, r, g, b);
+        LiNwcMaterialSetDiffuseColor(*(LcNwcMaterial__Handle**)material, r, g, b);
     }
 
-    internal unsafe static void SetEmissiveColor(LcNwcMaterial* d, double r, double g, double b)
+    internal unsafe static void SetEmissiveColor(LcNwcMaterial* material, double r, double g, double b)
     {
-        LiNwcMaterialSetEmissiveColor(*(LcNwcMaterial__Handle**)d, r, g, b);
+        LiNwcMaterialSetEmissiveColor(*(LcNwcMaterial__Handle**)material, r, g, b);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
