@@ -9,8 +9,8 @@ internal struct LcNwcNode {
   /// </summary>
   [global::System.Runtime.CompilerServices.SpecialName]
   public static unsafe void CopyConstruct(global::LcNwcNode* destination, global::LcNwcNode* source) {
-    global::LcNwcNode__Handle* _Handle = *(global::LcNwcNode__Handle**)source;
-    *(global::LcNwcNode__Handle**)destination = global::Module1.LiNwcNodeCreateRef(_Handle);
+    global::LcNwcNode__Handle* handle = *(global::LcNwcNode__Handle**)source;
+    *(global::LcNwcNode__Handle**)destination = global::Module1.LiNwcNodeCreateRef(handle);
   }
   [global::System.Runtime.CompilerServices.SpecialName]
   public static unsafe void Destroy(global::LcNwcNode* node) {

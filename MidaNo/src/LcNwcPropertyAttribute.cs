@@ -8,8 +8,8 @@ internal struct LcNwcPropertyAttribute {
   /// </summary>
   [global::System.Runtime.CompilerServices.SpecialName]
   public static unsafe void CopyConstruct(global::LcNwcPropertyAttribute* destination, global::LcNwcPropertyAttribute* source) {
-    global::LcNwcAttribute__Handle* _Handle = *(global::LcNwcAttribute__Handle**)source;
-    *(global::LcNwcAttribute__Handle**)destination = global::Module1.LiNwcAttributeCreateRef(_Handle);
+    global::LcNwcAttribute__Handle* handle = *(global::LcNwcAttribute__Handle**)source;
+    *(global::LcNwcAttribute__Handle**)destination = global::Module1.LiNwcAttributeCreateRef(handle);
   }
   [global::System.Runtime.CompilerServices.SpecialName]
   public static unsafe void Destroy(global::LcNwcPropertyAttribute* attribute) {
