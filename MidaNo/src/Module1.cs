@@ -1980,8 +1980,7 @@ internal partial class Module1
     {
         // The first 8 bytes of the object hold a GCHandle stored as an integer. After Free the
         // slot is zeroed so the freed handle value is not left behind.
-        IntPtr intPtr = new IntPtr(*((long*)b));
-        GCHandle gchandle = (GCHandle)intPtr;
+        GCHandle gchandle = (GCHandle)new IntPtr(*((long*)b));
         gchandle.Free();
         *((long*)b) = 0L;
     }
@@ -1991,16 +1990,14 @@ internal partial class Module1
     {
         // The message is kept as the target of the GCHandle stored in the object's first 8 bytes.
         // Replacing the target changes the message without allocating a new handle.
-        IntPtr intPtr = new IntPtr(*((long*)b));
-        GCHandle gchandle = (GCHandle)intPtr;
+        GCHandle gchandle = (GCHandle)new IntPtr(*((long*)b));
         gchandle.Target = t;
         return b;
     }
 
     internal unsafe static string GetMessage(ho* b)
     {
-        IntPtr intPtr = new IntPtr(*((long*)b));
-        GCHandle gchandle = (GCHandle)intPtr;
+        GCHandle gchandle = (GCHandle)new IntPtr(*((long*)b));
         return (string)gchandle.Target;
     }
 }
