@@ -1079,15 +1079,15 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _encoded_null();
 
-    internal unsafe static void* ScalarDeletingDestructor(LcNwcPropertyAttribute* b, uint d)
+    internal unsafe static void* ScalarDeletingDestructor(LcNwcPropertyAttribute* b, uint flags)
     {
         // The first field of the wrapper is the native handle. Destroying it drops this wrapper's
         // reference; the wrapper memory itself is handled below.
         LiNwcAttributeDestroy(*(LcNwcAttribute__Handle**)b);
-        // Bit 0 of d says whether the memory is freed as well. With it clear, only the native
+        // Bit 0 of flags says whether the memory is freed as well. With it clear, only the native
         // handle is released and the storage stays with the caller, as for objects embedded in
         // arrays or on the stack.
-        if ((d & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             delete((void*)b);
         }
@@ -1479,12 +1479,12 @@ internal partial class Module1
         return b;
     }
 
-    internal unsafe static void* ScalarDeletingDestructor(MidaNo.LcRevitException* b, uint d)
+    internal unsafe static void* ScalarDeletingDestructor(MidaNo.LcRevitException* b, uint flags)
     {
         // The start of the exception object is treated as a wide string, which is cleared before
         // any free.
         DestroyString((std.ah*)b);
-        if ((d & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             delete((void*)b);
         }
@@ -1668,21 +1668,21 @@ internal partial class Module1
         return true;
     }
 
-    internal unsafe static void* ScalarDeletingDestructor(LcNwcURLAttribute* b, uint d)
+    internal unsafe static void* ScalarDeletingDestructor(LcNwcURLAttribute* b, uint flags)
     {
         LiNwcAttributeDestroy(*(LcNwcAttribute__Handle**)b);
-        if ((d & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             delete((void*)b);
         }
         return (void*)b;
     }
 
-    internal unsafe static void* ScalarDeletingDestructor(std.bj* b, uint d)
+    internal unsafe static void* ScalarDeletingDestructor(std.bj* b, uint flags)
     {
-        // The object is torn down through alh before the optional free selected by bit 0 of d.
+        // The object is torn down through alh before the optional free selected by bit 0 of flags.
         alh((std.gf*)b);
-        if ((d & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             delete((void*)b);
         }
