@@ -1986,12 +1986,12 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal unsafe static ho* SetMessage(ho* b, string t)
+    internal unsafe static ho* SetMessage(ho* b, string message)
     {
         // The message is kept as the target of the GCHandle stored in the object's first 8 bytes.
         // Replacing the target changes the message without allocating a new handle.
         GCHandle gchandle = (GCHandle)new IntPtr(*((long*)b));
-        gchandle.Target = t;
+        gchandle.Target = message;
         return b;
     }
 
