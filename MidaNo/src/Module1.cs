@@ -1506,7 +1506,7 @@ internal partial class Module1
         int result;
         // Returns 1 for a null pointer or a string whose first character is 0, and 0 otherwise.
         // For example, null gives 1, an empty string gives 1, and "a" gives 0.
-        if (s != null && *(ushort*)s != 0)
+        if (s != null && *s != '\0')
         {
             result = 0;
         }
