@@ -9,20 +9,20 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    public unsafe static LcOpGizmoTool* GetGizmoTool(LcOpKernelEx* p0) { return (LcOpGizmoTool*)NativeCore.GetGizmoTool(p0); }
-    public unsafe static LcOwDocumentPtrVec* GetDocuments(LcOwApplication* p0) { return (LcOwDocumentPtrVec*)NativeCore.GetDocuments(p0); }
-    public unsafe static LcOwDocument* GetDocument(ResultRecord* p0, int p1) { return (LcOwDocument*)NativeCore.GetDocument(p0, p1); }
-    public unsafe static LcOpGizmo* GetGizmo(LcOpGizmoTool* p0) { return (LcOpGizmo*)NativeCore.GetGizmo(p0); }
+    public unsafe static LcOpGizmoTool* GetGizmoTool(LcOpKernelEx* kernel) { return (LcOpGizmoTool*)NativeCore.GetGizmoTool(kernel); }
+    public unsafe static LcOwDocumentPtrVec* GetDocuments(LcOwApplication* app) { return (LcOwDocumentPtrVec*)NativeCore.GetDocuments(app); }
+    public unsafe static LcOwDocument* GetDocument(ResultRecord* documents, int index) { return (LcOwDocument*)NativeCore.GetDocument(documents, index); }
+    public unsafe static LcOpGizmo* GetGizmo(LcOpGizmoTool* tool) { return (LcOpGizmo*)NativeCore.GetGizmo(tool); }
     public unsafe static LcOwApplication* GetApplication() { return (LcOwApplication*)NativeCore.GetApplication(); }
-    public unsafe static void delete(void* p0) { NativeCore.Delete(p0); }
-    public unsafe static LcLTransform3f* GetGizmoTransform(LcOpGizmo* p0) { return (LcLTransform3f*)NativeCore.GetGizmoTransform(p0); }
-    public unsafe static int SetForegroundWindow(HWND__* p0) { return User32.SetForegroundWindow(p0); }
-    public unsafe static int GetWindowLongW(HWND__* p0, int p1) { return User32.GetWindowLongW(p0, p1); }
-    public unsafe static long SetWindowLongPtrW(HWND__* p0, int p1, long p2) { return User32.SetWindowLongPtrW(p0, p1, p2); }
-    public unsafe static void DestroyPageOut(LcUPageOut* p0) { NativeCore.DestroyPageOut(p0); }
-    public unsafe static void DestroyPageOutObserver(LcUPageOutObserver* p0) { NativeCore.DestroyPageOutObserver(p0); }
+    public unsafe static void delete(void* p) { NativeCore.Delete(p); }
+    public unsafe static LcLTransform3f* GetGizmoTransform(LcOpGizmo* gizmo) { return (LcLTransform3f*)NativeCore.GetGizmoTransform(gizmo); }
+    public unsafe static int SetForegroundWindow(HWND__* hwnd) { return User32.SetForegroundWindow(hwnd); }
+    public unsafe static int GetWindowLongW(HWND__* hwnd, int index) { return User32.GetWindowLongW(hwnd, index); }
+    public unsafe static long SetWindowLongPtrW(HWND__* hwnd, int index, long value) { return User32.SetWindowLongPtrW(hwnd, index, value); }
+    public unsafe static void DestroyPageOut(LcUPageOut* pageOut) { NativeCore.DestroyPageOut(pageOut); }
+    public unsafe static void DestroyPageOutObserver(LcUPageOutObserver* observer) { NativeCore.DestroyPageOutObserver(observer); }
     public static void CompleteInitialise() { NativeCore.CompleteInitialise(); }
-    public unsafe static int InvalidateRect(HWND__* p0, tagRECT* p1, int p2) { return User32.InvalidateRect(p0, p1, p2); }
+    public unsafe static int InvalidateRect(HWND__* hwnd, tagRECT* rect, int erase) { return User32.InvalidateRect(hwnd, rect, erase); }
 
     /// <summary>
     /// U1 marshals the bool as a single byte to match a native C++ bool rather than the 4-byte
