@@ -195,7 +195,7 @@ internal partial class Module1
             mainForm.CommandManager.OverrideUpdates = new PelvoTor.NetMeetCommandOverride();
         }
         else {
-            mainForm.CommandManager.OverrideUpdates = (IOverrideCommandUpdate)null;
+            mainForm.CommandManager.OverrideUpdates = null;
         }
         {
             // Every docked window that is a Control is disabled for the session and re-enabled
@@ -203,7 +203,7 @@ internal partial class Module1
             System.Collections.Generic.IEnumerator<IDockWindow> dockWindows = mainForm.DockWindows.GetEnumerator();
             try {
                 while (dockWindows.MoveNext()) {
-                    System.Windows.Forms.Control dockControl = ((object)dockWindows.Current as System.Windows.Forms.Control);
+                    System.Windows.Forms.Control dockControl = (dockWindows.Current as System.Windows.Forms.Control);
                     if ((dockControl != null)) {
                         dockControl.Enabled = !@set;
                     }
@@ -273,15 +273,15 @@ internal partial class Module1
     }
     
     internal static unsafe IFramework.IDialogResult ShowMessage(IFrameworkImpl* e, char* message, IFramework.IDialogButtons buttons, char* details, char* helpTopic) {
-        return (IFramework.IDialogResult)NWMessageBox.Show(new string(message), ((string)""), (DialogButtons)buttons, NWMessageBox.Icon.None, DialogButtonID.None, ((string)""), new string(details), "", new string(helpTopic));
+        return (IFramework.IDialogResult)NWMessageBox.Show(new string(message), "", (DialogButtons)buttons, NWMessageBox.Icon.None, DialogButtonID.None, "", new string(details), "", new string(helpTopic));
     }
     
     internal static unsafe IFramework.IDialogResult ShowMessage(IFrameworkImpl* e, char* message, IFramework.IMessageBoxIcon icon, char* details, char* helpTopic) {
-        return (IFramework.IDialogResult)NWMessageBox.Show(new string(message), ((string)""), DialogButtons.OK, (NWMessageBox.Icon)icon, DialogButtonID.None, ((string)""), new string(details), "", new string(helpTopic));
+        return (IFramework.IDialogResult)NWMessageBox.Show(new string(message), "", DialogButtons.OK, (NWMessageBox.Icon)icon, DialogButtonID.None, "", new string(details), "", new string(helpTopic));
     }
     
     internal static unsafe IFramework.IDialogResult ShowMessage(IFrameworkImpl* e, char* message, IFramework.IDialogButtons buttons, IFramework.IMessageBoxIcon icon, char* details, char* helpTopic) {
-        return (IFramework.IDialogResult)NWMessageBox.Show(new string(message), ((string)""), (DialogButtons)buttons, (NWMessageBox.Icon)icon, DialogButtonID.None, ((string)""), new string(details), "", new string(helpTopic));
+        return (IFramework.IDialogResult)NWMessageBox.Show(new string(message), "", (DialogButtons)buttons, (NWMessageBox.Icon)icon, DialogButtonID.None, "", new string(details), "", new string(helpTopic));
     }
     
     internal static unsafe IFramework.IDialogResult ShowMessage(IFrameworkImpl* e, char* message, char* caption, IFramework.IDialogButtons buttons, char* details, char* helpTopic) {

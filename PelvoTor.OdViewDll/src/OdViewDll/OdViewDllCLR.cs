@@ -104,12 +104,12 @@ namespace PelvoTor.OdViewDll
 			// Callers must check for zero.
 			Doc* doc = *((Doc**)((IntPtr)Module1.no));
 			if (doc == null)
-				return ((LcOmViewer*)(void*)(IntPtr)(0L));
+				return null;
 			View* v = (View*)Module1.yd((LcOmDoc*)doc);
 			if (v != null)
 				return Module1.yk((LcOmView*)v);
 			else
-				return ((LcOmViewer*)(void*)(IntPtr)(0L));
+				return null;
 		}
 
 		/// <summary>
@@ -723,7 +723,7 @@ namespace PelvoTor.OdViewDll {
 			// The native implementation is deleted first, then the pointer is zeroed. A later Term
 			// call therefore passes a null pointer instead of deleting the same object twice.
 			Module1.delete((void*)m_iface_impl);
-			m_iface_impl = ((ILcOmSectionBarImpl*)(void*)(IntPtr)(0L));
+			m_iface_impl = null;
 			// The managed controls are released so GetSlider, GetEdit and GetDropdown return null
 			// after Term.
 			s_slider = null;
