@@ -79,8 +79,7 @@ internal partial class Module1
     internal static unsafe void ShowMainWindow() {
         NWForm mainForm = (OdViewFrame.MainForm as NWForm);
         if ((mainForm != null)) {
-            System.IntPtr handle = OdViewFrame.MainForm.Handle;
-            HWND__* hwnd = (HWND__*)handle.ToPointer();
+            HWND__* hwnd = (HWND__*)OdViewFrame.MainForm.Handle.ToPointer();
             // Index -20 is GWL_EXSTYLE and 262144 (0x40000) is WS_EX_APPWINDOW, so the frame gets
             // a taskbar button even if it is owned or was created as a tool window. The style is
             // OR-ed in, so existing extended styles are kept.
@@ -109,8 +108,7 @@ internal partial class Module1
     internal static unsafe void AddRecentFile(char* path) {
         // The path must be a NUL-terminated UTF-16 string; a null pointer yields an empty string
         // rather than a null one.
-        string fileName = new string(path);
-        MRUFileList.GetMRUFileList().Add(fileName);
+        MRUFileList.GetMRUFileList().Add(new string(path));
     }
     
     /// <summary>
@@ -424,18 +422,16 @@ internal partial class Module1
     internal static unsafe void SetProgress(IFrameworkImpl* e, int pane, double progress, int state_offset, int redraw_now) {
         ProgressCustom bar = PelvoTor.OdViewDll.StatusBar.GetBar(pane);
         if ((bar != null)) {
-            int maximum = bar.Maximum;
             int oldValue = bar.Value;
             // Progress is a fraction of Maximum and is truncated toward zero. For example, Maximum
             // 200 and progress 0.337 give 67. Progress above 1 or below 0 is passed on to Value
             // unclamped.
-            int newValue = ((int)(maximum * progress));
+            int newValue = ((int)(bar.Maximum * progress));
             bar.Value = newValue;
             // The icon offset is set before any repaint so the forced or queued paint draws the
             // new state.
             bar.IconOffset = state_offset;
-            System.IntPtr handle = bar.Handle;
-            HWND__* hwnd = (HWND__*)handle.ToPointer();
+            HWND__* hwnd = (HWND__*)bar.Handle.ToPointer();
             // A synchronous paint happens only when the caller asks for it and the bar has not
             // moved backwards. A shrinking value, or no redraw request, just invalidates the
             // window with erase off, and the repaint arrives with the next WM_PAINT.

@@ -18,8 +18,7 @@ namespace PelvoTor.OdViewDll
         {
             get
             {
-                Size size = this.Size;
-                return size.Width - borderSizeDouble;
+                return this.Size.Width - borderSizeDouble;
             }
         }
         public int Minimum
