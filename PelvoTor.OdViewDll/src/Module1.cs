@@ -83,8 +83,8 @@ internal partial class Module1
             // Index -20 is GWL_EXSTYLE and 262144 (0x40000) is WS_EX_APPWINDOW, so the frame gets
             // a taskbar button even if it is owned or was created as a tool window. The style is
             // OR-ed in, so existing extended styles are kept.
-            int exStyle = (GetWindowLongW(hwnd, (-20)) | 262144);
-            SetWindowLongPtrW(hwnd, (-20), ((long)exStyle));
+            int exStyle = (GetWindowLongW(hwnd, User32.GWL_EXSTYLE) | User32.WS_EX_APPWINDOW);
+            SetWindowLongPtrW(hwnd, User32.GWL_EXSTYLE, ((long)exStyle));
             // The starting layout is loaded while the form is still hidden so docked panes are in
             // place before the first paint. Making it visible first would show the layout being
             // rebuilt.

@@ -9,8 +9,8 @@ namespace PelvoTor.OdViewDll
         public ProgressCustom(NWImageList images)
         {
             m_value = 0;
-            m_image_index = -1;
-            m_base_image_index = -1;
+            m_image_index = nullImage;
+            m_base_image_index = nullImage;
             m_images = images;
         }
 
@@ -100,7 +100,7 @@ namespace PelvoTor.OdViewDll
                 // no icon is drawn.
                 maxY = images.Height + 1;
                 int imageIndex = m_image_index;
-                if (imageIndex != -1)
+                if (imageIndex != nullImage)
                 {
                     m_images.DrawToGraphic(graphics, imageIndex, 0, 0);
                 }

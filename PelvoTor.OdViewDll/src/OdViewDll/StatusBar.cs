@@ -49,31 +49,30 @@ namespace PelvoTor.OdViewDll
             ms_form.AddStatusControl(ms_controls[2], AlignH.kAlignLeftPane);
 
             // Optional panes are added in the order production, timeliner, selection tree, clash,
-            // clash results, using the control indices 5, 4, 3, 6 and 7. The indices are written
-            // out here rather than taken from the pane value.
+            // clash results, using the control indices 5, 4, 3, 6 and 7 (their pane values).
             if ((ms_optionalbar_bits & (1 << (int)LcOmFrame.Pane.PRODUCTION)) != 0)
             {
-                ms_form.AddStatusControl(ms_controls[5], AlignH.kAlignLeftPane);
+                ms_form.AddStatusControl(ms_controls[(int)LcOmFrame.Pane.PRODUCTION], AlignH.kAlignLeftPane);
             }
 
             if ((ms_optionalbar_bits & (1 << (int)LcOmFrame.Pane.TIMLINER)) != 0)
             {
-                ms_form.AddStatusControl(ms_controls[4], AlignH.kAlignLeftPane);
+                ms_form.AddStatusControl(ms_controls[(int)LcOmFrame.Pane.TIMLINER], AlignH.kAlignLeftPane);
             }
 
             if ((ms_optionalbar_bits & (1 << (int)LcOmFrame.Pane.SELTREE)) != 0)
             {
-                ms_form.AddStatusControl(ms_controls[3], AlignH.kAlignLeftPane);
+                ms_form.AddStatusControl(ms_controls[(int)LcOmFrame.Pane.SELTREE], AlignH.kAlignLeftPane);
             }
 
             if ((ms_optionalbar_bits & (1 << (int)LcOmFrame.Pane.CLASH)) != 0)
             {
-                ms_form.AddStatusControl(ms_controls[6], AlignH.kAlignLeftPane);
+                ms_form.AddStatusControl(ms_controls[(int)LcOmFrame.Pane.CLASH], AlignH.kAlignLeftPane);
             }
 
             if ((ms_optionalbar_bits & (1 << (int)LcOmFrame.Pane.CLASH_RESULTS)) != 0)
             {
-                ms_form.AddStatusControl(ms_controls[7], AlignH.kAlignLeftPane);
+                ms_form.AddStatusControl(ms_controls[(int)LcOmFrame.Pane.CLASH_RESULTS], AlignH.kAlignLeftPane);
             }
         }
         /// <summary>
