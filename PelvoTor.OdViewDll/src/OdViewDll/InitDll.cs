@@ -22,9 +22,9 @@ namespace PelvoTor.OdViewDll
             Module1.ym((HWND__*)topHandle.ToPointer());
 
             Module1.yn(Module1.hn);
-            App* lcOwFrame = Module1.xk();
+            App* app = Module1.xk();
             // Returns false on failure, so MainForm stays unset and IsInit stays false.
-            if (Module1.xu(lcOwFrame) == false)
+            if (Module1.xu(app) == false)
                 return false;
 
             // Throws if the handle does not belong to a managed Form.

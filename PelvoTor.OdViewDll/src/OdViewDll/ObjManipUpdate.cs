@@ -72,18 +72,18 @@ namespace PelvoTor.OdViewDll
                 return false;
             }
             LcOpGizmoTool* tool;
-            LcLTransform3f* pos;
+            LcLTransform3f* transform;
 
             unsafe
             {
             
-                pos = (LcLTransform3f*)trans.Handle.ToPointer();
+                transform = (LcLTransform3f*)trans.Handle.ToPointer();
                 tool = Module1.GetGizmoTool((LcOpKernelEx*)Module1.GetDocument((ResultRecord*)Module1.GetDocuments(Module1.GetApplication()), 0));
                 if (tool == null)
                 {
                     return false;
                 }
-                Module1.tm(tool, pos);
+                Module1.tm(tool, transform);
             }
             return true;
         }
