@@ -93,19 +93,19 @@ namespace PelvoTor.OdViewDll
 
             NWImageList images = m_images;
 
-            int maxY;
+            int boxTop;
             if (images != null)
             {
                 // The bar starts one pixel below the icon row, using the list's height even when
                 // no icon is drawn.
-                maxY = images.Height + 1;
+                boxTop = images.Height + 1;
                 int imageIndex = m_image_index;
                 if (imageIndex != nullImage)
                 {
                     m_images.DrawToGraphic(graphics, imageIndex, 0, 0);
                 }
             } else {
-                maxY = height / 2;
+                boxTop = height / 2;
             }
 
             // Maximum is the width minus both border pixels, so a value over it is clamped here
@@ -117,19 +117,19 @@ namespace PelvoTor.OdViewDll
             }
             
             // Draw the outer bar box
-            graphics.DrawRectangle(ms_black, 0, maxY, width - 1, 6);
+            graphics.DrawRectangle(ms_black, 0, boxTop, width - 1, 6);
 
             // fill the completed area
-            int barTop = maxY + 1;
+            int barTop = boxTop + 1;
             // The outline drawn 6 high covers 7 rows, so the fill is 5 rows high between the top
             // and bottom border lines.
-            int filledWidth = 7 - borderSizeDouble;
-            graphics.FillRectangle(ms_pen, 1, barTop, m_value, filledWidth);
+            int fillHeight = 7 - borderSizeDouble;
+            graphics.FillRectangle(ms_blue, 1, barTop, m_value, fillHeight);
 
             // Grey fills the rest inside the border: e.g. width 100, value 40 gives blue x 1..40
             // and grey 58 pixels from x 41.
             int unfilledWidth = width - m_value - borderSizeDouble;
-            graphics.FillRectangle(ms_grey, m_value + 1, barTop, unfilledWidth, filledWidth);
+            graphics.FillRectangle(ms_grey, m_value + 1, barTop, unfilledWidth, fillHeight);
         }
 
         private static int borderSize;
@@ -143,7 +143,7 @@ namespace PelvoTor.OdViewDll
         private NWImageList m_images;
 
         private static Pen ms_black;
-        private static Brush ms_pen;
+        private static Brush ms_blue;
         private static Brush ms_grey;
 
         static ProgressCustom()
@@ -152,7 +152,7 @@ namespace PelvoTor.OdViewDll
             borderSize = 1;
             borderSizeDouble = 2;
             ms_black = new System.Drawing.Pen(Color.Black);
-            ms_pen = new System.Drawing.SolidBrush(Color.Blue);
+            ms_blue = new System.Drawing.SolidBrush(Color.Blue);
             ms_grey = new System.Drawing.SolidBrush(Color.LightGray);
         }
     }
