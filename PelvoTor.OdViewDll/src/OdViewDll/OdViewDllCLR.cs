@@ -588,8 +588,8 @@ namespace PelvoTor
 					string command_id = command.Id;
 					// The match is exact and case-sensitive against the enum names for
 					// collaboration start and drive.
-					if ((string.Compare(command_id, s_netmeeting_str1) == 0)
-							|| (string.Compare(command_id, s_netmeeting_str2) == 0))
+					if ((string.Compare(command_id, s_collab_start_id) == 0)
+							|| (string.Compare(command_id, s_collab_drive_id) == 0))
 						command.UpdateHandler(command);
 					else
 						command.Enabled = false;
@@ -601,8 +601,8 @@ namespace PelvoTor
 		/// These strings must stay equal to the ECmdId member names, or the two commands would be
 		/// disabled as well.
 		/// </summary>
-		private static string s_netmeeting_str1 = "RoamerGUI_OM_COLLAB_START";
-		private static string s_netmeeting_str2 = "RoamerGUI_OM_COLLAB_DRIVE";
+		private static string s_collab_start_id = "RoamerGUI_OM_COLLAB_START";
+		private static string s_collab_drive_id = "RoamerGUI_OM_COLLAB_DRIVE";
 	}
 
 	public partial class MakeFrameModal : IDisposable
