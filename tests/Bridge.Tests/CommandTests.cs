@@ -100,7 +100,7 @@ public class CommandTests
         help.AddOverrideHelpHandler(handle);
         help.ShowHelp();
         Assert.NotEqual("viewer.hlp#topic1", NWHelp.LastShown);
-        help.remove(handle);
+        help.RemoveOverrideHelpHandler(handle);
         help.ShowHelp();
         Assert.Equal("viewer.hlp#topic1", NWHelp.LastShown);
         help.HelpID = "topic2";

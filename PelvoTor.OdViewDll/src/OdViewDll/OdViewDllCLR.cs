@@ -505,16 +505,16 @@ namespace PelvoTor.OdViewDll
 		public virtual event PelvoTor.Gui.Interface.OverrideHelpHandler OverrideHelpEvent
 		{
 			add { AddOverrideHelpHandler(value); }
-			remove { this.remove(value); }
+			remove { RemoveOverrideHelpHandler(value); }
 		}
 
-		protected virtual void raise_OverrideHelpEvent(PelvoTor.Gui.Interface.IHelp value0, PelvoTor.Gui.Interface.OverrideHelpArgs value1)
+		protected virtual void raise_OverrideHelpEvent(PelvoTor.Gui.Interface.IHelp sender, PelvoTor.Gui.Interface.OverrideHelpArgs args)
 		{
 			// The handler list is copied to a local before the null check, so a handler removed
 			// concurrently cannot cause a null call.
 			PelvoTor.Gui.Interface.OverrideHelpHandler handler = m_override_handlers;
 			if (handler != null)
-				handler(value0, value1);
+				handler(sender, args);
 		}
 
 		public void AddOverrideHelpHandler(PelvoTor.Gui.Interface.OverrideHelpHandler handler)
@@ -524,7 +524,7 @@ namespace PelvoTor.OdViewDll
 			m_override_handlers = (PelvoTor.Gui.Interface.OverrideHelpHandler)Delegate.Combine(m_override_handlers, handler);
 		}
 
-		public void remove(PelvoTor.Gui.Interface.OverrideHelpHandler handler)
+		public void RemoveOverrideHelpHandler(PelvoTor.Gui.Interface.OverrideHelpHandler handler)
 		{
 			// Removing a handler that was never added leaves the list unchanged. Removing the last
 			// one sets the list to null.
