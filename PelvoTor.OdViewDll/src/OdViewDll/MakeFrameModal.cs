@@ -10,7 +10,7 @@ namespace PelvoTor
 
         public unsafe MakeFrameModal()
         {
-            Module1.BeginModalState(*((Frame**)((System.IntPtr)Module1.np)));
+            Module1.BeginModalState(*((Frame**)Module1.np));
         }
 
         ~MakeFrameModal()
@@ -23,7 +23,7 @@ namespace PelvoTor
             if (!m_disposed)
             {
                 m_disposed = true;
-                Module1.EndModalState(*((Frame**)((System.IntPtr)Module1.np)));
+                Module1.EndModalState(*((Frame**)Module1.np));
             }
         }
     }

@@ -33,7 +33,7 @@ namespace PelvoTor.OdViewDll
 			{
 				// This reads the current frame through a native global. When a frame exists, only
 				// the frame call runs and the method returns.
-				Frame* f = *((Frame**)((IntPtr)Module1.np));
+				Frame* f = *((Frame**)Module1.np);
 				if (f != null)
 				{
 					Module1.ys(f);
@@ -52,7 +52,7 @@ namespace PelvoTor.OdViewDll
 		public unsafe static void ShowProgress()
 		{
 			// With no frame there is nothing to show, so the call is skipped.
-			Frame* f = *((Frame**)((IntPtr)Module1.np));
+			Frame* f = *((Frame**)Module1.np);
 			if (f != null)
 				Module1.yt(f);
 		}
@@ -76,7 +76,7 @@ namespace PelvoTor.OdViewDll
 
 		public unsafe static void DisplayCIPDialog()
 		{
-			Module1.yq(*((Frame**)((IntPtr)Module1.np)), false);
+			Module1.yq(*((Frame**)Module1.np), false);
 		}
 
 		public static LcOwDocument GetRoamerState()
@@ -102,7 +102,7 @@ namespace PelvoTor.OdViewDll
 		{
 			// Returns a zero pointer when there is no document, or when the document has no view.
 			// Callers must check for zero.
-			Doc* doc = *((Doc**)((IntPtr)Module1.no));
+			Doc* doc = *((Doc**)Module1.no);
 			if (doc == null)
 				return null;
 			View* v = (View*)Module1.yd((LcOmDoc*)doc);
@@ -146,7 +146,7 @@ namespace PelvoTor.OdViewDll
 			{
 				// The material is looked up on the current document for the fragment's native
 				// handle. A null fragment or a missing material gives 0.0.
-				LcOglMaterial* mat = Module1.yi(*((Doc**)((IntPtr)Module1.no)), (LcOaFragment*)frag.Handle.ToPointer());
+				LcOglMaterial* mat = Module1.yi(*((Doc**)Module1.no), (LcOaFragment*)frag.Handle.ToPointer());
 				if (mat != null)
 					return (double)Module1.vl(mat);
 			}
@@ -157,14 +157,14 @@ namespace PelvoTor.OdViewDll
 		{
 			get
 			{
-				LcOglMaterial* mat = Module1.yh(*((Doc**)((IntPtr)Module1.no)));
+				LcOglMaterial* mat = Module1.yh(*((Doc**)Module1.no));
 				// With no current material the transparency reads as 0.0. The float literal is
 				// widened to double.
 				return (mat != null) ? Module1.vl(mat) : 0.0f;
 			}
 			set
 			{
-				Doc* doc = *((Doc**)((IntPtr)Module1.no));
+				Doc* doc = *((Doc**)Module1.no);
 				// The setter does not check for a null document, unlike the getters.
 				Module1.xz((LcOpKernelEx*)Module1.ye((LcOmDoc*)doc), Module1.wu((DocState*)doc), value);
 			}
@@ -174,7 +174,7 @@ namespace PelvoTor.OdViewDll
 		{
 			get
 			{
-				LcOglMaterial* mat = Module1.yh(*((Doc**)((IntPtr)Module1.no)));
+				LcOglMaterial* mat = Module1.yh(*((Doc**)Module1.no));
 				// Returns null, not a zero vector, when there is no current material. Callers must
 				// handle null.
 				if (mat == null)
@@ -197,7 +197,7 @@ namespace PelvoTor.OdViewDll
 		{
 			if (frag != null)
 			{
-				LcOglMaterial* mat = Module1.yi(*((Doc**)((IntPtr)Module1.no)), (LcOaFragment*)frag.Handle.ToPointer());
+				LcOglMaterial* mat = Module1.yi(*((Doc**)Module1.no), (LcOaFragment*)frag.Handle.ToPointer());
 				if (mat != null)
 				{
 					LcOglVec3f* value = Module1.vk(mat);
@@ -214,13 +214,13 @@ namespace PelvoTor.OdViewDll
 		{
 			// This version does not check for a missing document or partition. Use the Safe
 			// variant when either may be absent.
-			return Module1.vf(Module1.wv((DocState*)*((Doc**)((IntPtr)Module1.no))));
+			return Module1.vf(Module1.wv((DocState*)*((Doc**)Module1.no)));
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 			public unsafe static bool GetPartitionLinearUnitsSafe(out LcOaUnit.Linear into)
 		{
-			Doc* doc = *((Doc**)((IntPtr)Module1.no));
+			Doc* doc = *((Doc**)Module1.no);
 			// into is assigned before any check, so it always holds a value. That value is the
 			// default on every false return.
 			into = default(LcOaUnit.Linear);
@@ -653,7 +653,7 @@ namespace PelvoTor.OdViewDll {
 			// A right-button press opens the section bar's context menu. Other buttons are left to
 			// the slider itself.
 			if (e.Button == NWMouseButton.Right) // open context menu
-				Module1.yx(*((LcOmSectionBar**)((IntPtr)Module1.nr)));
+				Module1.yx(*((LcOmSectionBar**)Module1.nr));
 		}
 
 		public unsafe static void Slider_MouseUp(object sender, NWMouseArgs e)
@@ -661,7 +661,7 @@ namespace PelvoTor.OdViewDll {
 			// The matching right-button release goes to the section bar so it can decide whether
 			// the menu item under the pointer is still chosen.
 			if (e.Button == NWMouseButton.Right) // invoke context menu if we're still on it
-				Module1.yy(*((LcOmSectionBar**)((IntPtr)Module1.nr)));
+				Module1.yy(*((LcOmSectionBar**)Module1.nr));
 		}
 
 		public unsafe static void Slider_ValueChanged(double val)
@@ -673,7 +673,7 @@ namespace PelvoTor.OdViewDll {
 			s_slider_guard = true;
 			// The three zero arguments are passed as they stand. The native bar reads the new
 			// position itself rather than taking it from val.
-			Module1.yw(*((LcOmSectionBar**)((IntPtr)Module1.nr)), 0, 0, 0);
+			Module1.yw(*((LcOmSectionBar**)Module1.nr), 0, 0, 0);
 			s_slider_guard = false;
 		}
 
@@ -684,7 +684,7 @@ namespace PelvoTor.OdViewDll {
 			if (s_dropdown_guard)
 				return;
 			s_dropdown_guard = true;
-			Module1.za(*((LcOmSectionBar**)((IntPtr)Module1.nr)));
+			Module1.za(*((LcOmSectionBar**)Module1.nr));
 			s_dropdown_guard = false;
 		}
 
@@ -700,7 +700,7 @@ namespace PelvoTor.OdViewDll {
 			{
 				// The section bar pointer may be null after Term or before the bar exists. In that
 				// case the edit is ignored.
-				LcOmSectionBar* sb = *((LcOmSectionBar**)((IntPtr)Module1.nr));
+				LcOmSectionBar* sb = *((LcOmSectionBar**)Module1.nr);
 				if (sb != null)
 					Module1.yz(sb);
 			}
@@ -712,7 +712,7 @@ namespace PelvoTor.OdViewDll {
 			if (s_edit_guard)
 				return;
 			s_edit_guard = true;
-			LcOmSectionBar* sb = *((LcOmSectionBar**)((IntPtr)Module1.nr));
+			LcOmSectionBar* sb = *((LcOmSectionBar**)Module1.nr);
 			if (sb != null)
 				Module1.yz(sb); // update section plane
 			s_edit_guard = false;
