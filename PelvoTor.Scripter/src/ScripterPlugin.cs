@@ -46,7 +46,7 @@ namespace PelvoTor.Scripter
 
       void Api_v0600.IEventPlugin.AppInitialised()
       {
-         PelvoTor.clr.LcUOption.SetHelpIdForSet(s_options_root, 1048590);
+         PelvoTor.clr.LcUOption.SetHelpIdForSet(s_options_root, (int)NamedHelpIds.plugin_HELP_SCRIPTER_OPTIONS);
       }
 
       void Api_v0600.IEventPlugin.AppTerminating()
