@@ -47,7 +47,7 @@ namespace PelvoTor.Scripter
       m_column_active = -1;
       // The grid reads rows and icons, and sends edits back, through this object's IUpdateGrid
       // members.
-      Interface = this as IUpdateGrid<LcOpSavedItem>;
+      Interface = this;
       SetUpColumns();
       // IdleUpdate runs on every idle tick of the grid.
       Idle += delegate(object e, System.EventArgs a) { IdleUpdate(); };
