@@ -188,23 +188,20 @@ namespace PelvoTor.Scripter
             }
             case "ActivateScriptItem":
             {
-               Api_v0600.IGUICommand _cmd = cmd;
                // Activate and Deactivate test the same flag with opposite results, so at most one
                // of them is enabled for a selected item.
-               _cmd.Enabled = (m_scripter_wnd != null && m_scripter_wnd.ScriptItemSelected) ? !m_scripter_wnd.IsScriptItemActive : false;
+               cmd.Enabled = (m_scripter_wnd != null && m_scripter_wnd.ScriptItemSelected) ? !m_scripter_wnd.IsScriptItemActive : false;
                break;
             }
             case "DeactivateScriptItem":
             {
-               Api_v0600.IGUICommand _cmd = cmd;
-               _cmd.Enabled = (m_scripter_wnd != null && m_scripter_wnd.ScriptItemSelected) ? m_scripter_wnd.IsScriptItemActive : false;
+               cmd.Enabled = (m_scripter_wnd != null && m_scripter_wnd.ScriptItemSelected) ? m_scripter_wnd.IsScriptItemActive : false;
                break;
             }
             case "DeleteScriptItem":
             case "RenameScriptItem":
             {
-               Api_v0600.IGUICommand _cmd = cmd;
-               _cmd.Enabled = (m_scripter_wnd != null ? m_scripter_wnd.ScriptItemSelected : false);
+               cmd.Enabled = (m_scripter_wnd != null ? m_scripter_wnd.ScriptItemSelected : false);
                break;
             }
             case "AddEvent_OnStart":
@@ -225,30 +222,26 @@ namespace PelvoTor.Scripter
             case "AddAction_StoreProperty":
             case "AddAction_LoadModel":
             {
-               Api_v0600.IGUICommand _cmd = cmd;
                // Adding events and actions tests ScriptSelected. Rename and delete test
                // ScriptItemSelected.
-               _cmd.Enabled = (m_scripter_wnd != null ? m_scripter_wnd.ScriptSelected : false);
+               cmd.Enabled = (m_scripter_wnd != null ? m_scripter_wnd.ScriptSelected : false);
                break;
             }
             case "DeleteAction":
             {
-               Api_v0600.IGUICommand _cmd = cmd;
-               _cmd.Enabled = (m_scripter_wnd != null ? m_scripter_wnd.ActionSelected : false);
+               cmd.Enabled = (m_scripter_wnd != null ? m_scripter_wnd.ActionSelected : false);
                break;
             }
             case "MoveUpAction":
             {
-               Api_v0600.IGUICommand _cmd = cmd;
                // && binds tighter than ?:, so this reads (window exists && action selected) ?
                // CanMoveUpAction : false.
-               _cmd.Enabled = (m_scripter_wnd != null && m_scripter_wnd.ActionSelected ? m_scripter_wnd.CanMoveUpAction : false);
+               cmd.Enabled = (m_scripter_wnd != null && m_scripter_wnd.ActionSelected ? m_scripter_wnd.CanMoveUpAction : false);
                break;
             }
             case "MoveDownAction":
             {
-               Api_v0600.IGUICommand _cmd = cmd;
-               _cmd.Enabled = (m_scripter_wnd != null && m_scripter_wnd.ActionSelected ? m_scripter_wnd.CanMoveDownAction : false);
+               cmd.Enabled = (m_scripter_wnd != null && m_scripter_wnd.ActionSelected ? m_scripter_wnd.CanMoveDownAction : false);
                break;
             }
             case "TestAction":
@@ -261,20 +254,17 @@ namespace PelvoTor.Scripter
             }
             case "DeleteEvent":
             {
-               Api_v0600.IGUICommand _cmd = cmd;
-               _cmd.Enabled = (m_scripter_wnd != null ? m_scripter_wnd.EventSelected : false);
+               cmd.Enabled = (m_scripter_wnd != null ? m_scripter_wnd.EventSelected : false);
                break;
             }
             case "MoveUpEvent":
             {
-               Api_v0600.IGUICommand _cmd = cmd;
-               _cmd.Enabled = (m_scripter_wnd != null && m_scripter_wnd.EventSelected ? m_scripter_wnd.CanMoveUpEvent : false);
+               cmd.Enabled = (m_scripter_wnd != null && m_scripter_wnd.EventSelected ? m_scripter_wnd.CanMoveUpEvent : false);
                break;
             }
             case "MoveDownEvent":
             {
-               Api_v0600.IGUICommand _cmd = cmd;
-               _cmd.Enabled = (m_scripter_wnd != null && m_scripter_wnd.EventSelected ? m_scripter_wnd.CanMoveDownEvent : false);
+               cmd.Enabled = (m_scripter_wnd != null && m_scripter_wnd.EventSelected ? m_scripter_wnd.CanMoveDownEvent : false);
                break;
             }
             case "pelvotor.animator.plugin.ToggleScripterEngine":
