@@ -792,10 +792,9 @@ public class ScripterWnd : LogComposite {
     if ( m_actions_pane.SelectedItemIndex < 0 ) 
       return;
 
-    LcAnScript selectedScript = m_scripts_pane.SelectedItem as LcAnScript;
     // The same command toggles the action: it stops the selected action if that action is running,
     // otherwise it starts a test run of it.
-    if ( LcAnScriptGUI.Instance().IsActionRunning( selectedScript, m_actions_pane.SelectedItemIndex  ) )
+    if ( LcAnScriptGUI.Instance().IsActionRunning( selected_script, m_actions_pane.SelectedItemIndex  ) )
       LcAnScriptGUI.Instance().StopAction( selected_script, m_actions_pane.SelectedItemIndex );
     else
       LcAnScriptGUI.Instance().TestAction( selected_script, m_actions_pane.SelectedItemIndex );
