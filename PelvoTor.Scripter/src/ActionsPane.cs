@@ -57,7 +57,7 @@ namespace PelvoTor.Scripter
             m_action_list.SelectionUpdated += OnSelectionChanged;
             m_action_tools.PlayAnimationClicked += OnAddAction_PlayAnimation;
             m_action_tools.StopAnimationClicked += OnAddAction_StopAnimation;
-            m_action_tools.ShowViewpintClicked += OnAddAction_ShowViewpoint;
+            m_action_tools.ShowViewpointClicked += OnAddAction_ShowViewpoint;
             m_action_tools.PauseClicked += OnAddAction_Pause;
             m_action_tools.SendMessageClicked += OnAddAction_SendMessage;
             m_action_tools.SetVariableClicked += OnAddAction_SetVariable;

@@ -92,7 +92,7 @@ namespace PelvoTor.Scripter
 
         public event EventHandler PlayAnimationClicked;
         public event EventHandler StopAnimationClicked;
-        public event EventHandler ShowViewpintClicked;
+        public event EventHandler ShowViewpointClicked;
         public event EventHandler PauseClicked;
         public event EventHandler SendMessageClicked;
         public event EventHandler SetVariableClicked;
@@ -125,9 +125,9 @@ namespace PelvoTor.Scripter
 
         private void AddAction_ShowViewpoint()
         {
-            if (ShowViewpintClicked != null)
+            if (ShowViewpointClicked != null)
             {
-                ShowViewpintClicked(this, new EventArgs());
+                ShowViewpointClicked(this, new EventArgs());
             }
         }
 
