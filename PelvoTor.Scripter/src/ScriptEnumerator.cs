@@ -25,7 +25,7 @@ namespace PelvoTor.Scripter
       /// </summary>
       private int m_pos = -1;
 
-      private LcOpSavedItem CurrentI
+      private LcOpSavedItem CurrentItem
       {
          get { return Root.GetChild(m_pos); }
       }
@@ -34,7 +34,7 @@ namespace PelvoTor.Scripter
 
       LcOpSavedItem IEnumerator<LcOpSavedItem>.Current
       {
-         get { return CurrentI; }
+         get { return CurrentItem; }
       }
 
       #endregion
@@ -51,7 +51,7 @@ namespace PelvoTor.Scripter
 
       object IEnumerator.Current
       {
-         get { return CurrentI; }
+         get { return CurrentItem; }
       }
 
       bool IEnumerator.MoveNext()
