@@ -19,7 +19,7 @@ namespace PelvoTor.Scripter
   public class ScriptsGrid : Grid<LcOpSavedItem>, ISavedItemElement<LcOpSavedItem>, IUpdateGrid<LcOpSavedItem>
   {
     /// <summary>
-    /// Index into s_images; the entries of s_image_names must stay in this order.
+    /// Index into m_images; the entries of m_image_names must stay in this order.
     /// </summary>
     private enum eIcons
     {
@@ -32,8 +32,8 @@ namespace PelvoTor.Scripter
     /// </summary>
     private event EventHandler DeleteKeyEvent;
 
-    private Icon[] s_images;
-    private string[] s_image_names = new string[] { "FoldersIcon.ico" };
+    private Icon[] m_images;
+    private string[] m_image_names = new string[] { "FoldersIcon.ico" };
     /// <summary>
     /// Stays -1 until SetUpColumns adds the check column.
     /// </summary>
@@ -123,15 +123,15 @@ namespace PelvoTor.Scripter
     Icon IUpdateGrid<LcOpSavedItem>.ImageFor(LcOpSavedItem item)
     {
       // Icons are loaded on the first request and reused for every later row.
-      if (s_images == null)
+      if (m_images == null)
       {
-        s_images = ImageUtils.LoadIcons(s_image_names);
+        m_images = ImageUtils.LoadIcons(m_image_names);
       }
 
       // Only folders get an icon; scripts return null and show none.
       if (item as LcOpFolderItem != null)
       {
-        return s_images[(int)eIcons.Folder];
+        return m_images[(int)eIcons.Folder];
       }
 
       return null;
