@@ -110,8 +110,8 @@ namespace PelvoTor.Scripter
       if (column == m_column_active)
       {
         NWCheckState check_state = (NWCheckState)row[m_column_active].Value;
-        bool use_state = check_state == NWCheckState.NWUncheckedNormal;
-        LcAnScriptGUI.Instance().ChangeActiveStatus(true, entry.Item, use_state);
+        bool activate = check_state == NWCheckState.NWUncheckedNormal;
+        LcAnScriptGUI.Instance().ChangeActiveStatus(true, entry.Item, activate);
       }
     }
 
