@@ -57,20 +57,20 @@ namespace PelvoTor.Scripter
 
             // Buttons appear left to right in the order they are added here. Each handler drops
             // the button's sender and arguments and only forwards to the matching private raiser.
-            this.AddButton(horizontal_layout, images[0], "AddAction_PlayAnimation", (e, @as) => { this.AddAction_PlayAnimation(); });
-            this.AddButton(horizontal_layout, images[1], "AddAction_StopAnimation", (e, @as) => { this.AddAction_StopAnimation(); });
-            this.AddButton(horizontal_layout, images[2], "AddAction_ShowViewpoint", (e, @as) => { this.AddAction_ShowViewpoint(); });
-            this.AddButton(horizontal_layout, images[3], "AddAction_Pause", (e, @as) => { this.AddAction_Pause(); });
-            this.AddButton(horizontal_layout, images[4], "AddAction_Message", (e, @as) => { this.AddAction_SendMessage(); });
-            this.AddButton(horizontal_layout, images[5], "AddAction_SetVariable", (e, @as) => { this.AddAction_SetVariable(); });
-            this.AddButton(horizontal_layout, images[6], "AddAction_StoreProperty", (e, @as) => { this.AddAction_StoreProperty(); });
-            this.AddButton(horizontal_layout, images[7], "AddAction_LoadModel", (e, @as) => { this.AddAction_LoadModel(); });
+            this.AddButton(horizontal_layout, images[0], "AddAction_PlayAnimation", (sender, e) => { this.AddAction_PlayAnimation(); });
+            this.AddButton(horizontal_layout, images[1], "AddAction_StopAnimation", (sender, e) => { this.AddAction_StopAnimation(); });
+            this.AddButton(horizontal_layout, images[2], "AddAction_ShowViewpoint", (sender, e) => { this.AddAction_ShowViewpoint(); });
+            this.AddButton(horizontal_layout, images[3], "AddAction_Pause", (sender, e) => { this.AddAction_Pause(); });
+            this.AddButton(horizontal_layout, images[4], "AddAction_Message", (sender, e) => { this.AddAction_SendMessage(); });
+            this.AddButton(horizontal_layout, images[5], "AddAction_SetVariable", (sender, e) => { this.AddAction_SetVariable(); });
+            this.AddButton(horizontal_layout, images[6], "AddAction_StoreProperty", (sender, e) => { this.AddAction_StoreProperty(); });
+            this.AddButton(horizontal_layout, images[7], "AddAction_LoadModel", (sender, e) => { this.AddAction_LoadModel(); });
 
             // The move and delete buttons are kept in fields so the editor can reach them through
             // MoveUpButton, MoveDownButton and DeleteButton.
-            this.m_moveup_button = this.AddButton(horizontal_layout, images[8], "MoveUpAction", (e, @as) => { this.Action_MoveUp(); });
-            this.m_movedown_button = this.AddButton(horizontal_layout, images[9], "MoveDownAction", (e, @as) => { this.Action_MoveDown(); });
-            this.m_delete_button = this.AddButton(horizontal_layout, images[10], "DeleteAction", (e, @as) => { this.Action_Delete(); });
+            this.m_moveup_button = this.AddButton(horizontal_layout, images[8], "MoveUpAction", (sender, e) => { this.Action_MoveUp(); });
+            this.m_movedown_button = this.AddButton(horizontal_layout, images[9], "MoveDownAction", (sender, e) => { this.Action_MoveDown(); });
+            this.m_delete_button = this.AddButton(horizontal_layout, images[10], "DeleteAction", (sender, e) => { this.Action_Delete(); });
         }
 
         /// <summary>

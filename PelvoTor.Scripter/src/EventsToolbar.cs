@@ -57,18 +57,18 @@ namespace PelvoTor.Scripter
 
             // Buttons appear left to right in the order they are added here. Each handler drops
             // the button's sender and arguments and only forwards to the matching private raiser.
-            this.AddButton(horizontal_layout, images[0], "AddEvent_OnStart", (e, @as) => { this.AddEvent_OnStart(); });
-            this.AddButton(horizontal_layout, images[1], "AddEvent_OnTimer", (e, @as) => { this.AddEvent_OnTimer(); });
-            this.AddButton(horizontal_layout, images[2], "AddEvent_OnKeyPress", (e, @as) => { this.AddEvent_OnKeyPress(); });
-            this.AddButton(horizontal_layout, images[3], "AddEvent_OnCollision", (e, @as) => { this.AddEvent_OnCollision(); });
-            this.AddButton(horizontal_layout, images[4], "AddEvent_OnHotspot", (e, @as) => { this.AddEvent_OnHotspot(); });
-            this.AddButton(horizontal_layout, images[5], "AddEvent_OnVariable", (e, @as) => { this.AddEvent_OnVariable(); });
-            this.AddButton(horizontal_layout, images[6], "AddEvent_OnAnimation", (e, @as) => { this.AddEvent_OnAnimation(); });
+            this.AddButton(horizontal_layout, images[0], "AddEvent_OnStart", (sender, e) => { this.AddEvent_OnStart(); });
+            this.AddButton(horizontal_layout, images[1], "AddEvent_OnTimer", (sender, e) => { this.AddEvent_OnTimer(); });
+            this.AddButton(horizontal_layout, images[2], "AddEvent_OnKeyPress", (sender, e) => { this.AddEvent_OnKeyPress(); });
+            this.AddButton(horizontal_layout, images[3], "AddEvent_OnCollision", (sender, e) => { this.AddEvent_OnCollision(); });
+            this.AddButton(horizontal_layout, images[4], "AddEvent_OnHotspot", (sender, e) => { this.AddEvent_OnHotspot(); });
+            this.AddButton(horizontal_layout, images[5], "AddEvent_OnVariable", (sender, e) => { this.AddEvent_OnVariable(); });
+            this.AddButton(horizontal_layout, images[6], "AddEvent_OnAnimation", (sender, e) => { this.AddEvent_OnAnimation(); });
             // The move and delete buttons are kept in fields so the editor can reach them through
             // MoveUpButton, MoveDownButton and DeleteButton.
-            this.m_moveup_button = this.AddButton(horizontal_layout, images[8], "MoveUpEvent", (e, @as) => { this.Event_MoveUp(); });
-            this.m_movedown_button = this.AddButton(horizontal_layout, images[9], "MoveDownEvent", (e, @as) => { this.Event_MoveDown(); });
-            this.m_delete_button = this.AddButton(horizontal_layout, images[10], "DeleteEvent", (e, @as) => { this.Event_Delete(); });
+            this.m_moveup_button = this.AddButton(horizontal_layout, images[8], "MoveUpEvent", (sender, e) => { this.Event_MoveUp(); });
+            this.m_movedown_button = this.AddButton(horizontal_layout, images[9], "MoveDownEvent", (sender, e) => { this.Event_MoveDown(); });
+            this.m_delete_button = this.AddButton(horizontal_layout, images[10], "DeleteEvent", (sender, e) => { this.Event_Delete(); });
         }
 
         /// <summary>
