@@ -60,10 +60,10 @@ namespace PelvoTor.Scripter
       // its own size.
       IControlLayout layout = Contents.Layout.AddGridPanel();
       layout.LayoutProperties.Dock = DockPosition.DockPositionFill;
-      IControlLayoutItem item1 = layout.AddControl(m_event_grid);
-      item1.CellProperties = new CellProperties(0, 0, NWDirection.NWDirVertical);
-      IControlLayoutItem item2 = layout.AddControl(m_event_tools);
-      item2.CellProperties = new CellProperties(0, 1, NWDirection.NWDirNone);
+      IControlLayoutItem gridItem = layout.AddControl(m_event_grid);
+      gridItem.CellProperties = new CellProperties(0, 0, NWDirection.NWDirVertical);
+      IControlLayoutItem toolsItem = layout.AddControl(m_event_tools);
+      toolsItem.CellProperties = new CellProperties(0, 1, NWDirection.NWDirNone);
 
       m_event_grid.SelectionChanged += new EventHandler(OnSelectionChanged);
       m_event_grid.BeforeContextMenu += new EventHandler(OnBeforeContextMenu);
