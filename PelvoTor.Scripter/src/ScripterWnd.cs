@@ -62,35 +62,35 @@ public class ScripterWnd : LogComposite {
 
 
       // wire up event handlers for the pane controls
-      m_scripts_pane.AddScriptClicked += delegate(object e, EventArgs args) { AddNewScript(); };
-      m_scripts_pane.AddFolderClicked += delegate(object e, EventArgs args) { AddNewFolder(); };
-      m_scripts_pane.DeleteScriptClicked += delegate(object e, EventArgs args) { DeleteItem(); };
+      m_scripts_pane.AddScriptClicked += delegate(object sender, EventArgs args) { AddNewScript(); };
+      m_scripts_pane.AddFolderClicked += delegate(object sender, EventArgs args) { AddNewFolder(); };
+      m_scripts_pane.DeleteScriptClicked += delegate(object sender, EventArgs args) { DeleteItem(); };
       m_scripts_pane.SelectionChanged += new EventHandler(OnSelectedScriptChanged);
 
-      m_events_pane.AddEvent_OnStart += delegate(object e, EventArgs args) { AddEvent_OnStart(); };
-      m_events_pane.AddEvent_OnTimer += delegate(object e, EventArgs args) { AddEvent_OnTimer(); };
-      m_events_pane.AddEvent_OnKeyPress += delegate(object e, EventArgs args) { AddEvent_OnKeyPress(); };
-      m_events_pane.AddEvent_OnCollision += delegate(object e, EventArgs args) { AddEvent_OnCollision(); };
-      m_events_pane.AddEvent_OnHotspot += delegate(object e, EventArgs args) { AddEvent_OnHotspot();  };
-      m_events_pane.AddEvent_OnVariable += delegate(object e, EventArgs args) { AddEvent_OnVariable(); };
-      m_events_pane.AddEvent_OnAnimation += delegate(object e, EventArgs args) { AddEvent_OnAnimation(); };
-      m_events_pane.AddEvent_OnScript += delegate(object e, EventArgs args) { AddEvent_OnScript(); };
-      m_events_pane.SelectionChanged += delegate(object e, EventArgs args) { OnEventSelected(); };
+      m_events_pane.AddEvent_OnStart += delegate(object sender, EventArgs args) { AddEvent_OnStart(); };
+      m_events_pane.AddEvent_OnTimer += delegate(object sender, EventArgs args) { AddEvent_OnTimer(); };
+      m_events_pane.AddEvent_OnKeyPress += delegate(object sender, EventArgs args) { AddEvent_OnKeyPress(); };
+      m_events_pane.AddEvent_OnCollision += delegate(object sender, EventArgs args) { AddEvent_OnCollision(); };
+      m_events_pane.AddEvent_OnHotspot += delegate(object sender, EventArgs args) { AddEvent_OnHotspot();  };
+      m_events_pane.AddEvent_OnVariable += delegate(object sender, EventArgs args) { AddEvent_OnVariable(); };
+      m_events_pane.AddEvent_OnAnimation += delegate(object sender, EventArgs args) { AddEvent_OnAnimation(); };
+      m_events_pane.AddEvent_OnScript += delegate(object sender, EventArgs args) { AddEvent_OnScript(); };
+      m_events_pane.SelectionChanged += delegate(object sender, EventArgs args) { OnEventSelected(); };
       m_events_pane.EventMoved += new EventsPane.ListEventHandler(MoveEvent);
       m_events_pane.EventDeleted += new EventsPane.ListEventHandler(DeleteEvent);
 
-      m_actions_pane.AddAction_PlayAnimation += delegate(object e, EventArgs args) { AddAction_PlayAnimation(); };
-      m_actions_pane.AddAction_StopAnimation += delegate(object e, EventArgs args) { AddAction_StopAnimation(); };
-      m_actions_pane.AddAction_ShowViewpoint += delegate(object e, EventArgs args) { AddAction_ShowViewpoint(); };
-      m_actions_pane.AddAction_Pause += delegate(object e, EventArgs args) { AddAction_Pause(); };
-      m_actions_pane.AddAction_SendMessage += delegate(object e, EventArgs args) { AddAction_SendMessage(); };
-      m_actions_pane.AddAction_SetVariable += delegate(object e, EventArgs args) { AddAction_SetVariable(); };
-      m_actions_pane.AddAction_StoreProperty += delegate(object e, EventArgs args) { AddAction_StoreProperty(); };
-      m_actions_pane.AddAction_LoadModel += delegate(object e, EventArgs args) { AddAction_LoadModel(); };
-      m_actions_pane.MoveUpAction += delegate(object e, EventArgs args) { MoveUpAction(); };
-      m_actions_pane.MoveDownAction += delegate(object e, EventArgs args) { MoveDownAction(); };
-      m_actions_pane.DeleteAction += delegate(object e, EventArgs args) { DeleteAction(); };
-      m_actions_pane.SelectionChanged += delegate(object e, EventArgs args) { OnActionSelected(); };
+      m_actions_pane.AddAction_PlayAnimation += delegate(object sender, EventArgs args) { AddAction_PlayAnimation(); };
+      m_actions_pane.AddAction_StopAnimation += delegate(object sender, EventArgs args) { AddAction_StopAnimation(); };
+      m_actions_pane.AddAction_ShowViewpoint += delegate(object sender, EventArgs args) { AddAction_ShowViewpoint(); };
+      m_actions_pane.AddAction_Pause += delegate(object sender, EventArgs args) { AddAction_Pause(); };
+      m_actions_pane.AddAction_SendMessage += delegate(object sender, EventArgs args) { AddAction_SendMessage(); };
+      m_actions_pane.AddAction_SetVariable += delegate(object sender, EventArgs args) { AddAction_SetVariable(); };
+      m_actions_pane.AddAction_StoreProperty += delegate(object sender, EventArgs args) { AddAction_StoreProperty(); };
+      m_actions_pane.AddAction_LoadModel += delegate(object sender, EventArgs args) { AddAction_LoadModel(); };
+      m_actions_pane.MoveUpAction += delegate(object sender, EventArgs args) { MoveUpAction(); };
+      m_actions_pane.MoveDownAction += delegate(object sender, EventArgs args) { MoveDownAction(); };
+      m_actions_pane.DeleteAction += delegate(object sender, EventArgs args) { DeleteAction(); };
+      m_actions_pane.SelectionChanged += delegate(object sender, EventArgs args) { OnActionSelected(); };
 
       m_properties_pane.PropertiesChanged += new EventHandler(OnPropertiesChanged);
 

@@ -50,7 +50,7 @@ namespace PelvoTor.Scripter
       Interface = this;
       SetUpColumns();
       // IdleUpdate runs on every idle tick of the grid.
-      Idle += delegate(object e, System.EventArgs a) { IdleUpdate(); };
+      Idle += delegate(object sender, System.EventArgs args) { IdleUpdate(); };
     }
 
     /// <summary>
