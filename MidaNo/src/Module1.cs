@@ -1603,7 +1603,7 @@ internal partial class Module1
         void* pointer = (void*)_Ptr;
         MidaNo.NwProperties.NamedData* target = _Ptr;
         bool constructed = false;
-        // CopyNamedData copies _Val into the slot. If it throws, the flag stays false and the slot goes to
+        // CopyNamedData copies _Val into the slot. If it throws, constructed stays false and the slot goes to
         // the no-op delete.
         try
         {
